@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Drives the host example's command reader with typed lines, in a fresh MODULE_ROOT.</summary>
+    public static class HostRun
+    {
+        public static string NewRoot()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "modules-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            Environment.SetEnvironmentVariable("MODULE_ROOT", root);
+            return root;
+        }
+
+        /// <summary>Runs the lines in a new session and returns what it printed, a line each.</summary>
+        public static string[] Run(params string[] lines)
+        {
+            var output = new StringWriter();
+            var session = new Host.Session(output);
+            foreach (string line in lines) session.Execute(line);
+            lock (output) return output.ToString().Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0).ToArray();
+        }
+    }
+}
