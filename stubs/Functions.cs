@@ -88,6 +88,27 @@ namespace Crestron.Logos.SplusLibrary
             }
         }
 
+        /// <summary>Waits until source holds delimiter, then takes the text up to and including it out of source.
+        /// While it waits the handler counts as finished.</summary>
+        public static CrestronString Gather(CrestronString delimiter, CrestronString source)
+        {
+            lock (source.Sync)
+            {
+                bool waited = false;
+                int i;
+                while ((i = source.ToString().IndexOf(delimiter.ToString(), StringComparison.Ordinal)) < 0)
+                {
+                    if (!waited) { Activity.End(); waited = true; }
+                    System.Threading.Monitor.Wait(source.Sync);
+                }
+                if (waited) Activity.Begin();
+                string t = source.ToString();
+                int end = i + delimiter.Length;
+                source.UpdateValue(t.Substring(end));
+                return t.Substring(0, end);
+            }
+        }
+
         /// <summary>A random number from low to high, both included.</summary>
         public static int Random(int low, int high) { return rng.Next(Math.Min(low, high), Math.Max(low, high) + 1); }
         public static int Rnd() { return rng.Next(0, 65536); }

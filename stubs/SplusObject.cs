@@ -36,7 +36,7 @@ namespace Crestron.Logos.SplusObjects
         public SimplPlusException(Exception e, SplusObject owner) : base(e.Message, e) { }
     }
 
-    public abstract class SplusObject
+    public abstract partial class SplusObject
     {
         public string InstanceName;
         protected SplusStructureBase NVRAM;
