@@ -180,7 +180,7 @@ namespace ClickSend_API
             catch(Exception ex)
             {
                 ErrorLog.Exception(string.Format("Error request URL[{0}]ERROR:{1}",URI, ex.Message), ex);
-                return errmsg;
+                return errmsg = ex.Message;
             }
         }
         
