@@ -77,7 +77,7 @@ namespace Crestron.Logos.SplusObjects
         }
         public void MakeString(CrestronString dest, string format, params object[] args) { dest.UpdateValue(string.Format(format, args)); }
         protected int Mod(int a, int b) { return a % b; }
-        protected int Byte(CrestronString s, int pos) { return Crestron.Logos.SplusLibrary.Functions.Byte(s, pos); }
+        public int Byte(CrestronString s, int pos) { return Crestron.Logos.SplusLibrary.Functions.Byte(s, pos); }
         protected void SetByte(CrestronString s, int pos, ushort value)
         {
             string t = s.ToString().PadRight(pos, '\0');
