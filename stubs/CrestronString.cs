@@ -26,6 +26,7 @@ namespace Crestron.Logos.SplusObjects
         public override string ToString() { return text; }
 
         public static implicit operator CrestronString(string s) { return new CrestronString(s); }
+        public static string operator +(CrestronString a, CrestronString b) { return ((object)a == null ? "" : a.text) + ((object)b == null ? "" : b.text); }
         public static bool operator ==(CrestronString a, CrestronString b) { return (object)a == null || (object)b == null ? (object)a == (object)b : a.text == b.text; }
         public static bool operator !=(CrestronString a, CrestronString b) { return !(a == b); }
         public static bool operator ==(CrestronString a, string b) { return (object)a == null ? b == null : a.text == b; }

@@ -119,6 +119,7 @@ namespace Crestron.Logos.SplusLibrary
         public static void SetArray(InOutArray<DigitalOutput> arr, int value) { for (int i = 1; i <= arr.Count; i++) arr[i].Value = value; }
         public static void SetArray(InOutArray<AnalogOutput> arr, int value) { for (int i = 1; i <= arr.Count; i++) arr[i].Value = (ushort)value; }
         public static void SetArray(InOutArray<StringOutput> arr, CrestronString value) { for (int i = 1; i <= arr.Count; i++) arr[i].UpdateValue(value); }
+        public static void SetArray(CrestronString[] arr, CrestronString value) { foreach (CrestronString s in arr) s.UpdateValue(value); }
 
         public static void SetEncoding(CrestronString s, CrestronStringEncoding e) { }
         public static string GetExceptionMessage(Exception e) { return e.Message; }

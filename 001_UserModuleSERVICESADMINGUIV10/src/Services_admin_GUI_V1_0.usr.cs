@@ -96,7 +96,7 @@ namespace UserModule_SERVICES_ADMIN_GUI_V1_0
             
             
             __context__.SourceCodeLine = 122;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (ISERVICE > 0))  &&  ( Functions.BoolToInt (ISERVICE <= 3))  ) ) 
+            if ( Functions.TestForTrue  ( Functions.TestForTrue( Functions.BoolToInt (ISERVICE > 0))  &&  Functions.TestForTrue( Functions.BoolToInt (ISERVICE <= 3))  ) ) 
                 {
                 __context__.SourceCodeLine = 122;
                 STARTSERVICE = (ushort) ( ISERVICE ) ; 

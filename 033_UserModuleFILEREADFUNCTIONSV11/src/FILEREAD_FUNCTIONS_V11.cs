@@ -45,7 +45,7 @@ namespace UserModule_FILEREAD_FUNCTIONS_V11
             Crestron.Logos.SplusLibrary.Functions.SetEncoding( S_DATA__DOLLAR__ , Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingANSI ) ; 
             // File calls are bracketed by StartFileOperations and EndFileOperations.
             __caller__.StartFileOperations ( ) ; 
-            LI_FILEHANDLE = (short) ( __caller__.FileOpenShared( S_FILENAME__DOLLAR__ , (ushort)( 1 | 256 | 16384 ) ) ) ; 
+            LI_FILEHANDLE = (short) ( __caller__.FileOpenShared( S_FILENAME__DOLLAR__ , (ushort)( 1 | 256 | 512 | 16384 ) ) ) ; 
             if ( Crestron.Logos.SplusLibrary.Functions.TestForTrue  ( ( Crestron.Logos.SplusLibrary.Functions.BoolToInt ( LI_FILEHANDLE < 0 ))  ) ) 
                 { 
                 __caller__.Print ( "Whoops - Can\'t oprn {0}\r\n" , S_FILENAME__DOLLAR__ ) ; 
