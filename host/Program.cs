@@ -18,11 +18,13 @@ namespace Host
         readonly TextWriter output;
         readonly Dictionary<string, SplusObject> instances = new Dictionary<string, SplusObject>();
         readonly List<SplusObject> order = new List<SplusObject>();
+        bool started;
 
         public Session(TextWriter output)
         {
             this.output = output;
             CrestronConsole.Output = Write;
+            HostClock.Set(DateTime.Now);
             SplusObject.InitializationComplete.Reset();
         }
 
@@ -52,7 +54,7 @@ namespace Host
                 {
                     case "create": Create(w[1], w[2]); break;
                     case "set": SetParameter(Find(w[1]), w.Length > 2 ? w[2] : ""); break;
-                    case "wire": Wire(Find(w[1]), Find(w[2])); break;
+                    case "wire": Wire(w[1], w[2]); break;
                     case "start": Start(); break;
                     case "push": ((DigitalInput)Find(w[1])).Drive(true); break;
                     case "release": ((DigitalInput)Find(w[1])).Drive(false); break;
@@ -63,7 +65,7 @@ namespace Host
                         break;
                     case "analog": ((AnalogInput)Find(w[1])).Drive((ushort)int.Parse(w[2], CultureInfo.InvariantCulture)); break;
                     case "send": ((StringInput)Find(w[1])).Drive(Unescape(w.Length > 2 ? w[2] : "")); break;
-                    case "clock": HostClock.Set(DateTime.Parse(w[1] + (w.Length > 2 ? " " + w[2] : ""), CultureInfo.InvariantCulture)); break;
+                    case "clock": SetClock(line.Trim().Substring(5).Trim()); break;
                     case "sleep": Thread.Sleep((int)(double.Parse(w[1], CultureInfo.InvariantCulture) * 1000)); break;
                     default: Write("? unknown command: " + w[0]); break;
                 }
@@ -73,6 +75,23 @@ namespace Host
                 Write("? " + line.Trim() + ": " + e.Message);
             }
             WaitIdle();
+            if (started) SaveMemory();
+        }
+
+        /// <summary>Keeps every started instance's NVRAM fields under MODULE_ROOT, so they survive a restart.</summary>
+        void SaveMemory()
+        {
+            try { foreach (SplusObject obj in order) obj.SaveNvram(); }
+            catch (IOException e) { Write("? nvram: " + e.Message); }
+        }
+
+        /// <summary>"2026-01-31 23:59:00", optionally followed by " x60" to run the clock (and the timers) 60 times as fast.</summary>
+        static void SetClock(string text)
+        {
+            double speed = 1;
+            int x = text.LastIndexOf(" x", StringComparison.Ordinal);
+            if (x >= 0) { speed = double.Parse(text.Substring(x + 2), CultureInfo.InvariantCulture); text = text.Substring(0, x); }
+            HostClock.Set(DateTime.Parse(text, CultureInfo.InvariantCulture), speed);
         }
 
         /// <summary>Waits until no handler is running (one waiting in Gather counts as finished).</summary>
@@ -125,19 +144,32 @@ namespace Host
             return s.Owner.InstanceName + "." + s.Name.Replace("__DOLLAR__", "$") + (s.ArrayIndex > 0 ? "[" + s.ArrayIndex + "]" : "");
         }
 
-        /// <summary>Finds a signal by "instance.NAME" or "instance.NAME[i]", with $ for __DOLLAR__.</summary>
-        Signal Find(string path)
+        /// <summary>Wires one output to one input, or, named without an index, each element of an output array to the same element of an input array.</summary>
+        void Wire(string from, string to)
+        {
+            object arr = from.Contains("[") ? null : Field(from);
+            if (arr is Signal || arr == null) Wire(Find(from), Find(to));
+            else for (int i = 1; i <= (int)arr.GetType().GetProperty("Count").GetValue(arr); i++) Wire(Find(from + "[" + i + "]"), Find(to + "[" + i + "]"));
+        }
+
+        /// <summary>The value of the field an "instance.NAME" path names, with $ for __DOLLAR__.</summary>
+        object Field(string path)
         {
             int dot = path.IndexOf('.');
             SplusObject obj;
             if (dot < 0 || !instances.TryGetValue(path.Substring(0, dot), out obj)) throw new ArgumentException("no instance in " + path);
-            string name = path.Substring(dot + 1).Replace("$", "__DOLLAR__");
-            int index = 0, br = name.IndexOf('[');
-            if (br >= 0) { index = int.Parse(name.Substring(br + 1).TrimEnd(']'), CultureInfo.InvariantCulture); name = name.Substring(0, br); }
-            FieldInfo f = obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            FieldInfo f = obj.GetType().GetField(path.Substring(dot + 1).Replace("$", "__DOLLAR__"), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (f == null) throw new ArgumentException("no signal " + path);
-            object v = f.GetValue(obj);
-            if (index > 0) v = f.FieldType.GetProperty("Item", new[] { typeof(int) }).GetValue(v, new object[] { index });
+            return f.GetValue(obj);
+        }
+
+        /// <summary>Finds a signal by "instance.NAME" or "instance.NAME[i]", with $ for __DOLLAR__.</summary>
+        Signal Find(string path)
+        {
+            int index = 0, br = path.IndexOf('[');
+            if (br >= 0) { index = int.Parse(path.Substring(br + 1).TrimEnd(']'), CultureInfo.InvariantCulture); path = path.Substring(0, br); }
+            object v = Field(path);
+            if (index > 0 && v != null && !(v is Signal)) v = v.GetType().GetProperty("Item", new[] { typeof(int) }).GetValue(v, new object[] { index });
             if (!(v is Signal)) throw new ArgumentException("no signal " + path);
             return (Signal)v;
         }
@@ -163,8 +195,10 @@ namespace Host
             foreach (SplusObject obj in order)
             {
                 SplusObject o = obj;
+                o.RestoreNvram();
                 Activity.Run(() => o.FunctionMain(null));
             }
+            started = true;
             SplusObject.InitializationComplete.Set();
         }
 

@@ -61,6 +61,7 @@ namespace Crestron.SimplSharp
     }
 }
 
+namespace Crestron.SimplSharp.CrestronIO { class ImportedOnly { } }
 namespace Crestron.SimplSharp.CrestronSockets { class ImportedOnly { } }
 namespace Crestron.SimplSharp.Cryptography.X509Certificates { class ImportedOnly { } }
 namespace Crestron.SimplSharp.Net { class ImportedOnly { } }

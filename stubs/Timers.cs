@@ -9,7 +9,7 @@ namespace Crestron.Logos.SplusObjects
 {
     public delegate void WaitFunction(object stateInfo);
 
-    /// <summary>A named wait: its callback runs once the time has passed.</summary>
+    /// <summary>A named wait: its callback runs once the time has passed (counted by the host as a running handler).</summary>
     public class Wait
     {
         internal readonly SplusObject Owner;
@@ -32,7 +32,7 @@ namespace Crestron.Logos.SplusObjects
             {
                 if (waits.ContainsKey(name)) return;
                 waits[name] = w;
-                w.Timer = new Timer(_ => callback(w), null, Math.Max(0, time) * 10, Timeout.Infinite);
+                w.Timer = new Timer(_ => { Activity.Begin(); try { callback(w); } finally { Activity.End(); } }, null, HostClock.RealMs(time), Timeout.Infinite);
             }
         }
 
@@ -48,13 +48,15 @@ namespace Crestron.Logos.SplusLibrary
     public static partial class Functions
     {
         /// <summary>Blocks the calling handler for time hundredths of a second.</summary>
-        public static void Delay(int time) { Thread.Sleep(Math.Max(0, time) * 10); }
+        public static void Delay(int time) { Thread.Sleep(HostClock.RealMs(time)); }
 
-        /// <summary>Raises the output now and lowers it after time hundredths of a second, without blocking.</summary>
+        /// <summary>Raises the output now and lowers it after time hundredths of a second, without blocking
+        /// (the host counts the pulse as running until then).</summary>
         public static void Pulse(int time, DigitalOutput output)
         {
             output.Value = 1;
-            new Timer(t => { output.Value = 0; ((Timer)t).Dispose(); }).Change(Math.Max(1, time) * 10, Timeout.Infinite);
+            Activity.Begin();
+            new Timer(t => { try { output.Value = 0; ((Timer)t).Dispose(); } finally { Activity.End(); } }).Change(Math.Max(1, HostClock.RealMs(time)), Timeout.Infinite);
         }
 
         static DateTime Now { get { return HostClock.Now; } }

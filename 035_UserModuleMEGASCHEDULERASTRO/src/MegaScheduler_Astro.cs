@@ -616,6 +616,8 @@ public override object FunctionMain (  object __obj__ )
         FNALLZONEDAYSFEEDBACK (  __context__  ) ; 
         __context__.SourceCodeLine = 479;
         FNALLZONEACTIVEFEEDBACK (  __context__  ) ; 
+        // The type and offset feedback go out too, or the wired editor would load type 0 and send it back.
+        for ( ushort Z = 1 ; Z <= 30 ; Z++ ) { FNZONETIMETYPEFEEDBACK (  __context__ , Z ) ; FNZONEOFFSETFEEDBACK (  __context__ , Z ) ; }
         __context__.SourceCodeLine = 481;
         WaitForInitializationComplete ( ) ; 
         __context__.SourceCodeLine = 482;
