@@ -65,7 +65,7 @@ namespace Host
                         break;
                     case "analog": ((AnalogInput)Find(w[1])).Drive((ushort)int.Parse(w[2], CultureInfo.InvariantCulture)); break;
                     case "send": ((StringInput)Find(w[1])).Drive(Unescape(w.Length > 2 ? w[2] : "")); break;
-                    case "clock": SetClock(line.Trim().Substring(5).Trim()); break;
+                    case "clock": HostClock.Set(DateTime.Parse(w[1] + (w.Length > 2 ? " " + w[2] : ""), CultureInfo.InvariantCulture)); break;
                     case "sleep": Thread.Sleep((int)(double.Parse(w[1], CultureInfo.InvariantCulture) * 1000)); break;
                     default: Write("? unknown command: " + w[0]); break;
                 }
@@ -83,15 +83,6 @@ namespace Host
         {
             try { foreach (SplusObject obj in order) obj.SaveNvram(); }
             catch (IOException e) { Write("? nvram: " + e.Message); }
-        }
-
-        /// <summary>"2026-01-31 23:59:00", optionally followed by " x60" to run the clock (and the timers) 60 times as fast.</summary>
-        static void SetClock(string text)
-        {
-            double speed = 1;
-            int x = text.LastIndexOf(" x", StringComparison.Ordinal);
-            if (x >= 0) { speed = double.Parse(text.Substring(x + 2), CultureInfo.InvariantCulture); text = text.Substring(0, x); }
-            HostClock.Set(DateTime.Parse(text, CultureInfo.InvariantCulture), speed);
         }
 
         /// <summary>Waits until no handler is running (one waiting in Gather counts as finished).</summary>

@@ -32,7 +32,7 @@ namespace Crestron.Logos.SplusObjects
             {
                 if (waits.ContainsKey(name)) return;
                 waits[name] = w;
-                w.Timer = new Timer(_ => { Activity.Begin(); try { callback(w); } finally { Activity.End(); } }, null, HostClock.RealMs(time), Timeout.Infinite);
+                w.Timer = new Timer(_ => { Activity.Begin(); try { callback(w); } finally { Activity.End(); } }, null, Math.Max(0, time) * 10, Timeout.Infinite);
             }
         }
 
@@ -48,7 +48,7 @@ namespace Crestron.Logos.SplusLibrary
     public static partial class Functions
     {
         /// <summary>Blocks the calling handler for time hundredths of a second.</summary>
-        public static void Delay(int time) { Thread.Sleep(HostClock.RealMs(time)); }
+        public static void Delay(int time) { Thread.Sleep(Math.Max(0, time) * 10); }
 
         /// <summary>Raises the output now and lowers it after time hundredths of a second, without blocking
         /// (the host counts the pulse as running until then).</summary>
@@ -56,7 +56,7 @@ namespace Crestron.Logos.SplusLibrary
         {
             output.Value = 1;
             Activity.Begin();
-            new Timer(t => { try { output.Value = 0; ((Timer)t).Dispose(); } finally { Activity.End(); } }).Change(Math.Max(1, HostClock.RealMs(time)), Timeout.Infinite);
+            new Timer(t => { try { output.Value = 0; ((Timer)t).Dispose(); } finally { Activity.End(); } }).Change(Math.Max(1, time) * 10, Timeout.Infinite);
         }
 
         static DateTime Now { get { return HostClock.Now; } }

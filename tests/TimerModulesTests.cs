@@ -19,7 +19,7 @@ namespace Tests
         public void FaultCounterRecountsTheFaultsASecondAfterAChange()
         {
             HostRun.NewRoot();
-            string[] o = HostRun.Run("create FAULT_COUNTER_V1 f", "start", "clock 2026-03-02 08:00:00 x20",
+            string[] o = HostRun.Run("create FAULT_COUNTER_V1 f", "start", "clock 2026-03-02 08:00:00",
                 "push f.FAULTS[3]", "push f.FAULTS[20]", "release f.FAULTS[3]", "release f.FAULTS[20]");
             Assert.Equal(new[]
             {
@@ -63,7 +63,7 @@ namespace Tests
             // Restarted on a Monday shortly before 13:10; the first check runs ten seconds after the start.
             o = HostRun.Run(SchedulerWiredToEditor.Concat(new[]
             {
-                "clock 2026-03-02 13:09:55 x30", "start", "sleep 1", "pulse ed.EDIT_ZONE_BUT[1]",
+                "clock 2026-03-02 13:09:55", "start", "sleep 11", "pulse ed.EDIT_ZONE_BUT[1]",
             }).ToArray());
             Assert.Contains("sch.ZONE_ACTIVE_FB[1] = 1", o);
             Assert.Contains("sch.ZONE_TIME[1] = 1:10 PM", o);
@@ -76,13 +76,13 @@ namespace Tests
         {
             HostRun.NewRoot();
             // A Sunday: zone 2 is 30 minutes after a 19:45 sunset, zone 3 is 20:15 on Mondays only, zone 4 is 20:15 but inactive.
-            string[] o = HostRun.Run("create MEGASCHEDULER_ASTRO sch", "clock 2026-03-01 20:14:00 x30", "start",
+            string[] o = HostRun.Run("create MEGASCHEDULER_ASTRO sch", "clock 2026-03-01 20:14:55", "start",
                 "analog sch.SUNSET_TIME_HOUR 19", "analog sch.SUNSET_TIME_MIN 45",
                 "analog sch.EVENT_TYPE_REQ[2] 3", "analog sch.EVENT_OFFSET_REQ[2] 1", "analog sch.EVENT_DAYS_REQ[2] 127",
                 "analog sch.EVENT_TIME_REQ[2] 30", "push sch.ZONE_ACTIVE_BUT[2]",
                 "analog sch.EVENT_TYPE_REQ[3] 2", "analog sch.EVENT_DAYS_REQ[3] 1", "analog sch.EVENT_TIME_REQ[3] 1215", "push sch.ZONE_ACTIVE_BUT[3]",
                 "analog sch.EVENT_TYPE_REQ[4] 2", "analog sch.EVENT_DAYS_REQ[4] 127", "analog sch.EVENT_TIME_REQ[4] 1215",
-                "sleep 2");
+                "sleep 11");
             Assert.Contains("sch.ZONE_TIME_ADJUSTED[2] = Time today : 8:15 PM", o);
             Assert.Equal(new[] { "sch.ZONE_TRIGGER_FB[2] = 1", "sch.ZONE_TRIGGER_FB[2] = 0" }, o.Where(l => l.StartsWith("sch.ZONE_TRIGGER_FB")));
         }
@@ -92,7 +92,7 @@ namespace Tests
         {
             HostRun.NewRoot();
             string[] o = HostRun.Run("create HARDWARE_SIMULATOR_REMOVE_ME h", "start", "analog h.LIGHT_LEVEL_REQ[2] 500",
-                "analog h.SWITCH_STATE_REQ[100] 1", "send h.RGB_STATE_REQ[7] #FF0000", "clock 2026-03-02 08:00:00 x100", "push h.INIT");
+                "analog h.SWITCH_STATE_REQ[100] 1", "send h.RGB_STATE_REQ[7] #FF0000", "clock 2026-03-02 08:00:00", "push h.INIT");
             Assert.Equal(new[] { "h.LIGHT_LEVEL_FB[2] = 500", "h.SWITCH_STATE_FB[100] = 1", "h.RGB_STATE_FB[7] = #FF0000" }, o.Take(3));
             string[] demo = o.Skip(3).ToArray();
             Assert.Equal(300, demo.Length);
@@ -136,7 +136,7 @@ namespace Tests
         {
             HostRun.NewRoot();
             string[] o = HostRun.Run("create COPY_FILES_TO_HTML_V01 c", "start", "send c.LOG_FILENAME EM_Log",
-                "send c.LOG2_FILENAME EM_Faults.csv", "send c.LOG_FOLDER NVRAM", "clock 2026-01-20 10:00:00 x100", "push c.COPY");
+                "send c.LOG2_FILENAME EM_Faults.csv", "send c.LOG_FOLDER NVRAM", "clock 2026-01-20 10:00:00", "push c.COPY");
             Assert.Equal(new[]
             {
                 @"c.CONSOLE_TX = cd ..\r", @"c.CONSOLE_TX = cd ..\r", @"c.CONSOLE_TX = cd ..\r", @"c.CONSOLE_TX = cd NVRAM\r",
