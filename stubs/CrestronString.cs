@@ -26,6 +26,8 @@ namespace Crestron.Logos.SplusObjects
         public override string ToString() { return text; }
 
         public static implicit operator CrestronString(string s) { return new CrestronString(s); }
+        /// <summary>Joins the texts (a string on either side joins the same way).</summary>
+        public static string operator +(CrestronString a, CrestronString b) { return string.Concat(a, b); }
         public static bool operator ==(CrestronString a, CrestronString b) { return (object)a == null || (object)b == null ? (object)a == (object)b : a.text == b.text; }
         public static bool operator !=(CrestronString a, CrestronString b) { return !(a == b); }
         public static bool operator ==(CrestronString a, string b) { return (object)a == null ? b == null : a.text == b; }

@@ -2,7 +2,7 @@ using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
 using LC_ENG_Json;
-using fileread_functions_v11;
+using UserModule_FILEREAD_FUNCTIONS_V11;
 using SplusString = Crestron.Logos.SplusObjects.CrestronString;
 
 namespace UserModule_TEST_30_NS

@@ -148,7 +148,6 @@ namespace UserModule_TEST_30_NS
         private InOutArray<StringOutput> ARCHIVE_DATE;
         private PRESET[] PRESETS;
         private ARCHIVEPRESET[] ARCHIVES;
-        LC_ENG_Json.LC_Engine TEMP_INSTANCE;
         uint LI_FILELENGTH = 0;
         private ushort[] GIINDEXFORCIRCUITID;
         private short[] GICIRCUITIDONSCREENINDEX;

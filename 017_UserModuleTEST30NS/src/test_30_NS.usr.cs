@@ -8,7 +8,6 @@ using Crestron.SimplSharpPro.Diagnostics;
 using Crestron.SimplSharpPro.Critical;
 using Crestron.SimplSharpPro.EthernetCommunication;
 using Crestron.SimplSharpPro.UI;
-using File_IO_Utilities_V1_CS_CS;
 
 
 namespace UserModule_TEST_30_NS
