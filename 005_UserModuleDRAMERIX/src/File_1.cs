@@ -581,8 +581,8 @@ namespace UserModule_DRAMERIX
         
     /// <summary>
     /// Walks EMUNIVERSE one ballast per wait. Each wait callback handles the ballast at
-    /// INITIALUPDATECOUNT and advances the count, and the loop ends once the count reaches
-    /// EMUNIVERSE.ICOUNT. With ICOUNT 0 or 1 no ballast is visited.
+    /// INITIALUPDATECOUNT and advances the count, and the loop ends once the count passes
+    /// EMUNIVERSE.ICOUNT. With ICOUNT 0 no ballast is visited.
     /// </summary>
     private void FNINITIALUPDATE ( SplusExecutionContext __context__ ) 
         { 
@@ -590,7 +590,7 @@ namespace UserModule_DRAMERIX
         // Set our helper count to default
         INITIALUPDATECOUNT = (ushort) ( 1 ) ; 
         __context__.SourceCodeLine = 493;
-        while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( INITIALUPDATECOUNT < EMUNIVERSE.ICOUNT ))  ) ) 
+        while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( INITIALUPDATECOUNT <= EMUNIVERSE.ICOUNT ))  ) ) 
             {
             __context__.SourceCodeLine = 496;
             // 2500 hundredths of a second, 25 s per ballast.
@@ -1572,7 +1572,7 @@ namespace UserModule_DRAMERIX
     /// <summary>
     /// First picks, in order, in progress, then pending, then failed. The pass checks after that
     /// run regardless and overwrite the choice, so a set pass flag wins even over a test in
-    /// progress. With no flag set at all, TEST_STATUS$ keeps its previous text.
+    /// progress. With no pass flag set, TEST_STATUS$ reads "No Test In Progress".
     /// </summary>
     private void FNTESTSTATUSSTRING ( SplusExecutionContext __context__ ) 
         { 
@@ -1642,7 +1642,7 @@ namespace UserModule_DRAMERIX
         else 
             { 
             __context__.SourceCodeLine = 722;
-            MODE_STATUS__DOLLAR__  .UpdateValue ( "No Test In Progress"  ) ; 
+            TEST_STATUS__DOLLAR__  .UpdateValue ( "No Test In Progress"  ) ; 
             } 
         
         
@@ -2410,7 +2410,7 @@ namespace UserModule_DRAMERIX
             __context__.SourceCodeLine = 1185;
             Print( "Missing Ballast Triggered: Aborting Action Ballast not found in system config file" ) ; 
             __context__.SourceCodeLine = 1187;
-            FN_LOG_NO_BALLAST_IN_CONFIG (  __context__ , (ushort)( ADDRESS_B1 )) ; 
+            FN_LOG_NO_BALLAST_IN_CONFIG (  __context__ , (ushort)( (ADDRESS_B1 - 1) )) ; 
             } 
         
         else 
@@ -2420,7 +2420,7 @@ namespace UserModule_DRAMERIX
             if ( Functions.TestForTrue  ( ( MISSING_BALLAST[ ADDRESS_B1 ] . Value)  ) ) 
                 { 
                 __context__.SourceCodeLine = 1196;
-                // Error calls take the 0-based address and log calls the 1-based index.
+                // The missing line takes the 1-based index; the other calls take the 0-based address.
                 FNSENDERROR (  __context__ , (ushort)( (ADDRESS_B1 - 1) ), (ushort)( 3 )) ; 
                 __context__.SourceCodeLine = 1197;
                 FN_LOG_MISSING_BALLAST (  __context__ , (ushort)( ADDRESS_B1 )) ; 
@@ -2431,7 +2431,7 @@ namespace UserModule_DRAMERIX
                 __context__.SourceCodeLine = 1201;
                 FNCLEARERROR (  __context__ , (ushort)( (ADDRESS_B1 - 1) ), (ushort)( 3 )) ; 
                 __context__.SourceCodeLine = 1202;
-                FN_LOG_MISSING_BALLAST_RECOVERED (  __context__ , (ushort)( ADDRESS_B1 )) ; 
+                FN_LOG_MISSING_BALLAST_RECOVERED (  __context__ , (ushort)( (ADDRESS_B1 - 1) )) ; 
                 } 
             
             } 

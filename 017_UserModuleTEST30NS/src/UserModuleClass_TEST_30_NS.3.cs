@@ -415,9 +415,9 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
         __context__.SourceCodeLine = 949;
         LRV = (ushort) ( 0 ) ; 
         __context__.SourceCodeLine = 951;
-        // Only circuit indexes 1 to 64 are tested, so index 0 is never visible by type. A type of
-        // 0 is not in 1..8, so a circuit with no flags returns 0 and stays hidden.
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.BoolToInt (ICIRCUIT > 0))  ) && Functions.TestForTrue  ( ( Functions.BoolToInt (ICIRCUIT <= 64))  ) )))  ) 
+        // Circuit indexes 0 to 64 are tested. A type of 0 is not in 1..8, so a circuit with no
+        // flags returns 0 and stays hidden.
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.BoolToInt (ICIRCUIT >= 0))  ) && Functions.TestForTrue  ( ( Functions.BoolToInt (ICIRCUIT <= 64))  ) )))  ) 
             { 
             __context__.SourceCodeLine = 953;
             LTYPE = (ushort) ( FGETCIRCUITTYPE( __context__ , (ushort)( ICIRCUIT ) ) ) ; 

@@ -55,13 +55,11 @@ namespace UserModule_TEST_30_NS
             
             __context__.SourceCodeLine = 1099;
             ushort ILOOPSTART = (ushort) ( 1 ) ;
-            ushort ILOOPEND = (ushort) ( 3 ) ;
+            ushort ILOOPEND = (ushort) ( 4 ) ;
             int ILOOPSTEP = (int) ( 1 ) ;
             for ( ITYPE  = ILOOPSTART; (ILOOPSTEP > 0)  ? ( (ITYPE  >= ILOOPSTART) && (ITYPE  <= ILOOPEND) ) : ( (ITYPE  <= ILOOPSTART) && (ITYPE  >= ILOOPEND) ) ; ITYPE  += (ushort)ILOOPSTEP) 
                 { 
                 __context__.SourceCodeLine = 1101;
-                // Only type flags 1 to 3 are checked here, so flag 4 on its own never changes the
-                // result.
                 if ( Functions.TestForTrue  ( ( Functions.Not( GICIRCUITFILTERTYPE[ ITYPE ] ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1103;
@@ -169,19 +167,19 @@ namespace UserModule_TEST_30_NS
                 {
                 __context__.SourceCodeLine = 1138;
                 ushort ILOOPSTART = (ushort) ( 1 ) ;
-                ushort ILOOPEND = (ushort) ( LC_ENG_Json.LC_Engine.giZonesNum ) ;
+                ushort ILOOPEND = (ushort) ( LC_ENG_Json.LC_Engine.giZonesNum + 1 ) ;
                 int ILOOPSTEP = (int) ( 1 ) ;
                 for ( IZONE  = ILOOPSTART; (ILOOPSTEP > 0)  ? ( (IZONE  >= ILOOPSTART) && (IZONE  <= ILOOPEND) ) : ( (IZONE  <= ILOOPSTART) && (IZONE  >= ILOOPEND) ) ; IZONE  += (ushort)ILOOPSTEP) 
                     {
                     __context__.SourceCodeLine = 1140;
-                    DROPDOWN_ITEM_STR__DOLLAR__ [ IZONE]  .UpdateValue ( LC_ENG_Json.LC_Engine.LightingZones [ IZONE] . sName  ) ; 
+                    DROPDOWN_ITEM_STR__DOLLAR__ [ IZONE]  .UpdateValue ( LC_ENG_Json.LC_Engine.LightingZones [ IZONE - 1] . sName  ) ; 
                     __context__.SourceCodeLine = 1141;
                     DROPDOWN_ITEM_FB[ IZONE] . Value = (ushort) ( GICIRCUITFILTERZONE[ IZONE ] ) ; 
                     __context__.SourceCodeLine = 1138;
                     }
                 
                 __context__.SourceCodeLine = 1144;
-                DROPDOWN_ITEMS_ANA . Value = (ushort) ( LC_ENG_Json.LC_Engine.giZonesNum ) ; 
+                DROPDOWN_ITEMS_ANA . Value = (ushort) ( LC_ENG_Json.LC_Engine.giZonesNum + 1 ) ; 
                 __context__.SourceCodeLine = 1146;
                 if ( Functions.TestForTrue  ( ( ISHOW)  ) ) 
                     { 
