@@ -253,13 +253,13 @@ namespace UserModule_DALI_SYSTEM_V05
                 DUNIVERSES [ UINDEX] . ILOOP = (ushort) ( LC_ENG_Json.LC_Engine.DaliBallasts[ WAVEIDX] . loop ) ; 
                 __context__.SourceCodeLine = 228;
                 // The slot holds the ballast's index into LC_Engine.DaliBallasts, and -1 marks an
-                // empty slot. group is used as the DGROUPS index as it stands, so it must lie in
-                // 1..16.
-                DUNIVERSES [ UINDEX] . DGROUPS[ LC_ENG_Json.LC_Engine.DaliBallasts[ WAVEIDX] . group] . ADDRESSES[ ADDRESS] = (short) ( WAVEIDX ) ; 
+                // empty slot. DALI group g (0..15) is filed under DGROUPS[g + 1], so slots 1..16
+                // hold groups 0..15.
+                DUNIVERSES [ UINDEX] . DGROUPS[ LC_ENG_Json.LC_Engine.DaliBallasts[ WAVEIDX] . group + 1] . ADDRESSES[ ADDRESS] = (short) ( WAVEIDX ) ; 
                 __context__.SourceCodeLine = 230;
                 DUNIVERSES [ UINDEX] . ICOUNT = (ushort) ( (DUNIVERSES[ UINDEX] . ICOUNT + 1) ) ; 
                 __context__.SourceCodeLine = 231;
-                DUNIVERSES [ UINDEX] . DGROUPS[ LC_ENG_Json.LC_Engine.DaliBallasts[ WAVEIDX] . group] . CHANNELCOUNT = (ushort) ( (DUNIVERSES[ UINDEX] . DGROUPS[ LC_ENG_Json.LC_Engine.DaliBallasts[ WAVEIDX] . group] . CHANNELCOUNT + 1) ) ; 
+                DUNIVERSES [ UINDEX] . DGROUPS[ LC_ENG_Json.LC_Engine.DaliBallasts[ WAVEIDX] . group + 1] . CHANNELCOUNT = (ushort) ( (DUNIVERSES[ UINDEX] . DGROUPS[ LC_ENG_Json.LC_Engine.DaliBallasts[ WAVEIDX] . group + 1] . CHANNELCOUNT + 1) ) ; 
                 __context__.SourceCodeLine = 204;
                 }
             
@@ -486,7 +486,7 @@ namespace UserModule_DALI_SYSTEM_V05
             }
             
         /// <summary>
-        /// Returns 1 as soon as one of groups 1 to 3 is off. Groups 4 to 16 are not looked at.
+        /// Returns 1 as soon as one of the 16 group flags is off.
         /// </summary>
         private ushort FGROUPFILTERAPPLIED ( SplusExecutionContext __context__ ) 
             { 
@@ -495,7 +495,7 @@ namespace UserModule_DALI_SYSTEM_V05
             
             
             __context__.SourceCodeLine = 365;
-            ushort __FN_FOREND_VAL__1 = (ushort)( 3 ) ;
+            ushort __FN_FOREND_VAL__1 = (ushort)( 16 ) ;
             ushort __FN_FORSTEP_VAL__1 = (ushort)1;
             for ( I = (ushort)( 1 ) ; (__FN_FORSTEP_VAL__1 > 0)  ? ( I  <= __FN_FOREND_VAL__1 ) : ( I  >= __FN_FOREND_VAL__1 ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                 { 
@@ -630,7 +630,7 @@ namespace UserModule_DALI_SYSTEM_V05
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( DUNIVERSES[ GICURRENTDALIUNIVERSE ].DGROUPS[ I ].CHANNELCOUNT > 0 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 448;
-                            DROPDOWN_ITEM_STR__DOLLAR__[ I]  .UpdateValue ( "Group : " + Functions.ItoA (  I )  ) ; 
+                            DROPDOWN_ITEM_STR__DOLLAR__[ I]  .UpdateValue ( "Group : " + Functions.ItoA (  I - 1 )  ) ; 
                             __context__.SourceCodeLine = 449;
                             DROPDOWN_ITEM_FB[ I] . Value = (ushort) ( GIGROUPFILTER[ I ] ) ; 
                             __context__.SourceCodeLine = 450;
@@ -676,7 +676,7 @@ namespace UserModule_DALI_SYSTEM_V05
                 }
             
             __context__.SourceCodeLine = 479;
-            // "Some..." appears when one of groups 1 to 3 is off, and "All" otherwise.
+            // "Some..." appears when one of the group flags is off, and "All" otherwise.
             if ( Functions.TestForTrue  ( ( FGROUPFILTERAPPLIED( __context__ ))  ) ) 
                 {
                 __context__.SourceCodeLine = 479;
