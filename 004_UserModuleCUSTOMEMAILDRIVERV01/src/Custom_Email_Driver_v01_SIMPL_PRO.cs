@@ -452,7 +452,7 @@ private void FNSETEMAIL (  SplusExecutionContext __context__, CrestronString SRE
         __context__.SourceCodeLine = 295;
         // The list is taken up to the first ':' left in the request, so a recipient list cannot
         // itself contain ':'.
-        EMAIL_LIST  .UpdateValue ( Functions.Left( SREQUEST ,  (int)( FNFINDNEXTDIVIDER (  __context__ , SREQUEST) ) )  ) ; 
+        EMAIL_LIST  .UpdateValue ( Functions.Left( SREQUEST ,  (int)( (FNFINDNEXTDIVIDER (  __context__ , SREQUEST) - 1) ) )  ) ; 
         __context__.SourceCodeLine = 296;
         ((Crestron.Logos.SplusObjects.CrestronString)EMAIL_LIST__DOLLAR__  ) . UpdateValue ( EMAIL_LIST  ) ; 
         __context__.SourceCodeLine = 297;

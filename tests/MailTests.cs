@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using netDumbster.smtp;
+using Xunit;
+
+namespace Tests
+{
+    public class MailTests
+    {
+        /// <summary>Starts an SMTP server on 127.0.0.1 and points the first service of a fresh MODULE_ROOT at it.</summary>
+        static SimpleSmtpServer Smtp(out string root)
+        {
+            SimpleSmtpServer server = Configuration.Configure().WithAddress(IPAddress.Loopback).WithRandomPort().Build();
+            root = Services("127.0.0.1:" + server.Configuration.Port);
+            return server;
+        }
+
+        /// <summary>A fresh MODULE_ROOT whose \NVRAM\services.xml (as 001 writes it) names the server.</summary>
+        static string Services(string server)
+        {
+            string root = HostRun.NewRoot();
+            Directory.CreateDirectory(Path.Combine(root, "NVRAM"));
+            File.WriteAllText(Path.Combine(root, "NVRAM", "services.xml"), "<?xml version=\"1.0\"?>\r\n<services>\r\n"
+                + "\t<service name=\"Mail\" username=\"\" password=\"\" server=\"" + server + "\" email=\"controller@site.test\"/>\r\n</services>");
+            return root;
+        }
+
+        static string Attached(SmtpMessage m, string name)
+        {
+            return m.MessageParts.Single(p => p.HeaderData.Contains("name=" + name)).BodyData;
+        }
+
+        [Fact]
+        public void TestMailSendsTheParametersAndPulsesSuccess()
+        {
+            string root;
+            using (SimpleSmtpServer smtp = Smtp(out root))
+            {
+                string[] o = HostRun.Run("create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "set t.SUBJECT Test mail", "set t.BODY It works",
+                    "start", "send t.TEST_SENDTO ops@site.test", "push t.SENDTEST");
+                Assert.Equal(new[] { "t.EMAIL_TEST_SUCCESS_MSG = 1" }, o);
+                SmtpMessage m = smtp.ReceivedEmail.Single();
+                Assert.Equal("controller@site.test", m.FromAddress.Address);
+                Assert.Equal("ops@site.test", m.ToAddresses.Single().Address);
+                Assert.Equal("Test mail", m.Subject);
+                Assert.Contains("It works", m.MessageParts[0].BodyData);
+            }
+        }
+
+        [Fact]
+        public void MailSenderSplitsToAndCcAndAttachesTheFile()
+        {
+            string root;
+            using (SimpleSmtpServer smtp = Smtp(out root))
+            {
+                File.WriteAllText(Path.Combine(root, "NVRAM", "log.csv"), "a;1\r\nb;2\r\n");
+                string[] o = HostRun.Run("create SENDMAIL_MAIL_STATIC_V1_0 s", "start", "send s.SENDCC ops@site.test;boss@site.test,it@site.test",
+                    "send s.SUBJECT Report", "send s.BODY See attached", "send s.ATTACHMENT \\NVRAM\\log.csv", "push s.ATTACHMENTTRUE", "push s.SEND");
+                Assert.Equal(new[] { "s.ERROR_MSG = msg sent" }, o);
+                SmtpMessage m = smtp.ReceivedEmail.Single();
+                Assert.Equal(new[] { "ops@site.test" }, m.ToAddresses.Select(a => a.Address));
+                Assert.Equal(new[] { "boss@site.test", "it@site.test" }, m.CcAddresses.Select(a => a.Address));
+                Assert.Equal("Report", m.Subject);
+                Assert.Equal("a;1\r\nb;2\r\n", Attached(m, "log.csv"));
+            }
+        }
+
+        [Fact]
+        public void ComposerFillsFromARequestEditsThroughTheKeyboardAndSends()
+        {
+            string root;
+            using (SimpleSmtpServer smtp = Smtp(out root))
+            {
+                File.WriteAllText(Path.Combine(root, "NVRAM", "preset.txt"), "scene 1");
+                string[] o = HostRun.Run("create CUSTOM_EMAIL_DRIVER_V01 m", "start",
+                    "send m.EMAIL_BUS_IN$ @MAIL:ops@site.test;boss@site.test:SUBJECT:Hi:BODY:Hello:ATTACH:\\NVRAM\\preset.txt:",
+                    "push m.EMAIL_SUBJECT_EDIT_BTN", "send m.KEYBOARD_BUS_IN$ <40-New - subject>", "push m.SENDBTNPRESS",
+                    "send m.EMAIL_BUS_IN$ @MAIL:x@site.test:SUBJECT:a:BODY:b:ATTACH::", "push m.CANCELBTNPRESS");
+                Assert.Equal(new[] {
+                    "m.EMAIL_LIST$ = ops@site.test;boss@site.test", "m.EMAIL_SUBJECT$ = Hi", "m.EMAIL_BODY$ = Hello",
+                    "m.EMAIL_ATTACH$ = \\NVRAM\\preset.txt", "m.SENDBTN_EN = 1", "m.EMAIL_PAGE_SHOW = 1",
+                    "m.KEYBOARD_BUS_OUT$ = <40-Edit Email Subject-Hi>",
+                    "m.EMAIL_LIST$ = ops@site.test;boss@site.test", "m.EMAIL_SUBJECT$ = New - subject", "m.EMAIL_BODY$ = Hello",
+                    "m.EMAIL_ATTACH$ = \\NVRAM\\preset.txt",
+                    "m.EMAIL_STATUS_STRING$ = ", "m.EMAILSENDING_SHOW = 1", "m.EMAIL_STATUS_STRING$ = Email Sent Succesfully!",
+                    "m.EMAILSENDING_SHOW = 0", "m.EMAIL_PAGE_SHOW = 0",
+                    "m.EMAIL_LIST$ = x@site.test", "m.EMAIL_SUBJECT$ = a", "m.EMAIL_BODY$ = b", "m.EMAIL_ATTACH$ = ", "m.EMAIL_PAGE_SHOW = 1",
+                    "m.EMAIL_PAGE_SHOW = 0" }, o);
+                SmtpMessage m = smtp.ReceivedEmail.Single();
+                Assert.Equal("ops@site.test", m.ToAddresses.Single().Address);
+                Assert.Equal("boss@site.test", m.CcAddresses.Single().Address);
+                Assert.Equal("New - subject", m.Subject);
+                Assert.Equal("scene 1", Attached(m, "preset.txt"));
+            }
+        }
+
+        [Fact]
+        public void AnUnreachableServerGivesTheFailPulseAndTheFailureText()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Services("127.0.0.1:" + port);
+            string[] o = HostRun.Run("create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "create SENDMAIL_MAIL_STATIC_V1_0 s", "start",
+                "send t.TEST_SENDTO ops@site.test", "push t.SENDTEST", "send s.SENDCC ops@site.test", "push s.SEND");
+            Assert.Equal("t.EMAIL_TEST_FAIL_MSG = 1", o[0]);
+            Assert.StartsWith("s.ERROR_MSG = Failure sending mail.", o[1]);
+            Assert.Equal(2, o.Length);
+        }
+    }
+}
