@@ -39,9 +39,9 @@ namespace Tests
             string root;
             using (SimpleSmtpServer smtp = Smtp(out root))
             {
-                string[] o = HostRun.Run("create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "set t.SUBJECT Test mail", "set t.BODY It works",
+                string[] o = HostRun.Run("clock 2026-03-02 08:00:00 x20", "create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "set t.SUBJECT Test mail", "set t.BODY It works",
                     "start", "send t.TEST_SENDTO ops@site.test", "push t.SENDTEST");
-                Assert.Equal(new[] { "t.EMAIL_TEST_SUCCESS_MSG = 1" }, o);
+                Assert.Equal(new[] { "t.EMAIL_TEST_SUCCESS_MSG = 1", "t.EMAIL_TEST_SUCCESS_MSG = 0" }, o);
                 SmtpMessage m = smtp.ReceivedEmail.Single();
                 Assert.Equal("controller@site.test", m.FromAddress.Address);
                 Assert.Equal("ops@site.test", m.ToAddresses.Single().Address);
@@ -75,7 +75,7 @@ namespace Tests
             using (SimpleSmtpServer smtp = Smtp(out root))
             {
                 File.WriteAllText(Path.Combine(root, "NVRAM", "preset.txt"), "scene 1");
-                string[] o = HostRun.Run("create CUSTOM_EMAIL_DRIVER_V01 m", "start",
+                string[] o = HostRun.Run("clock 2026-03-02 08:00:00 x20", "create CUSTOM_EMAIL_DRIVER_V01 m", "start",
                     "send m.EMAIL_BUS_IN$ @MAIL:ops@site.test;boss@site.test:SUBJECT:Hi:BODY:Hello:ATTACH:\\NVRAM\\preset.txt:",
                     "push m.EMAIL_SUBJECT_EDIT_BTN", "send m.KEYBOARD_BUS_IN$ <40-New - subject>", "push m.SENDBTNPRESS",
                     "send m.EMAIL_BUS_IN$ @MAIL:x@site.test:SUBJECT:a:BODY:b:ATTACH::", "push m.CANCELBTNPRESS");
@@ -105,11 +105,11 @@ namespace Tests
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             Services("127.0.0.1:" + port);
-            string[] o = HostRun.Run("create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "create SENDMAIL_MAIL_STATIC_V1_0 s", "start",
+            string[] o = HostRun.Run("clock 2026-03-02 08:00:00 x20", "create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "create SENDMAIL_MAIL_STATIC_V1_0 s", "start",
                 "send t.TEST_SENDTO ops@site.test", "push t.SENDTEST", "send s.SENDCC ops@site.test", "push s.SEND");
-            Assert.Equal("t.EMAIL_TEST_FAIL_MSG = 1", o[0]);
-            Assert.StartsWith("s.ERROR_MSG = Failure sending mail.", o[1]);
-            Assert.Equal(2, o.Length);
+            Assert.Equal(new[] { "t.EMAIL_TEST_FAIL_MSG = 1", "t.EMAIL_TEST_FAIL_MSG = 0" }, o.Take(2));
+            Assert.StartsWith("s.ERROR_MSG = Failure sending mail.", o[2]);
+            Assert.Equal(3, o.Length);
         }
     }
 }
