@@ -98,6 +98,30 @@ namespace Tests
         }
 
         [Fact]
+        public void LastMonthsLogIsMailedAsAnAttachmentBy018And029()
+        {
+            string root;
+            using (SimpleSmtpServer smtp = Smtp(out root))
+            {
+                string[] o = HostRun.Run("clock 2026-02-27 10:00:00 x20", "create LOG_TO_FILE log", "create EMAIL_MONTHLY_LOGFILE mon",
+                    "create EMAIL_LOGFILE any", "create SENDMAIL_MAIL_STATIC_V1_0 mail",
+                    "wire mon.EMAIL_TO mail.SENDCC", "wire mon.EMAIL_SUBJECT mail.SUBJECT", "wire mon.EMAIL_BODY mail.BODY",
+                    "wire mon.EMAIL_ATTACHMENT mail.ATTACHMENT", "wire mon.EMAIL_LOG mail.SEND",
+                    "wire any.EMAIL_TO mail.SENDCC", "wire any.EMAIL_SUBJECT mail.SUBJECT", "wire any.EMAIL_BODY mail.BODY",
+                    "wire any.EMAIL_ATTACHMENT mail.ATTACHMENT", "wire any.EMAIL_LOG mail.SEND", "start",
+                    "send log.LOG_FILENAME \\NVRAM\\Faults", "send log.LOG_HEADER Time,Fault\\r\\n", "send log.ERROR_IN$ 10:00,Lamp 3\\r\\n",
+                    "clock 2026-03-01 06:00:00 x20", "push mail.ATTACHMENTTRUE",
+                    "send mon.LOG_FILENAME \\NVRAM\\Faults", "send mon.LOG_EMAIL_RECIPIENT ops@site.test", "send mon.EMAIL_SUBJECT_IN Faults",
+                    "send mon.EMAIL_BODY_IN Last month", "push mon.SENDLOGNOW",
+                    "send any.LOG_FILENAME \\NVRAM\\Faults_2_2026.csv", "send any.LOG_EMAIL_RECIPIENT boss@site.test", "push any.SENDLOGNOW");
+                Assert.Equal(2, o.Count(l => l == "mail.ERROR_MSG = msg sent"));
+                Assert.Contains("mon.EMAIL_ATTACHMENT = \\NVRAM\\Faults_2_2026.csv", o);
+                Assert.Equal(new[] { "boss@site.test", "ops@site.test" }, smtp.ReceivedEmail.Select(m => m.ToAddresses.Single().Address).OrderBy(a => a));
+                Assert.All(smtp.ReceivedEmail, m => Assert.Equal("sep=,\r\nTime,Fault\r\n10:00,Lamp 3\r\n", Attached(m, "Faults_2_2026.csv")));
+            }
+        }
+
+        [Fact]
         public void AnUnreachableServerGivesTheFailPulseAndTheFailureText()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
