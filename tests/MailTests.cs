@@ -122,6 +122,23 @@ namespace Tests
         }
 
         [Fact]
+        public void LightingPresetMailGoesThroughTheComposerWithThePresetFile()
+        {
+            string root;
+            using (SimpleSmtpServer smtp = Smtp(out root))
+            {
+                File.WriteAllText(Path.Combine(root, "NVRAM", "preset3.xml"), "<preset name=\"Evening\"/>");
+                string[] o = HostRun.Run("clock 2026-03-02 08:00:00 x20", "create TEST_30_NS ns", "create CUSTOM_EMAIL_DRIVER_V01 m",
+                    "wire ns.EMAIL_REQUEST$ m.EMAIL_BUS_IN$", "start", "analog ns.PRESET_EMAIL_REQ 3", "push m.SENDBTNPRESS");
+                Assert.Contains("m.EMAIL_STATUS_STRING$ = Email Sent Succesfully!", o);
+                SmtpMessage m = smtp.ReceivedEmail.Single();
+                Assert.Equal("presets@controller.example", m.ToAddresses.Single().Address);
+                Assert.Equal("SYNETOR File Preset 3", m.Subject.TrimEnd());
+                Assert.Equal("<preset name=\"Evening\"/>", Attached(m, "preset3.xml"));
+            }
+        }
+
+        [Fact]
         public void AnUnreachableServerGivesTheFailPulseAndTheFailureText()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
