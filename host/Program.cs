@@ -195,7 +195,7 @@ namespace Host
 
         public static string Unescape(string s)
         {
-            return s.Replace("\\r", "\r").Replace("\\n", "\n").Replace("\\t", "\t");
+            return System.Text.RegularExpressions.Regex.Replace(s, @"\\([\\rnt])", m => m.Groups[1].Value == "r" ? "\r" : m.Groups[1].Value == "n" ? "\n" : m.Groups[1].Value == "t" ? "\t" : "\\");
         }
 
         static string Escape(string s)

@@ -31,11 +31,18 @@ namespace Crestron.Logos.SplusObjects
         int running;
         public InputChangeHandlerWrapper(InputChangeHandler handler, bool unused) { this.handler = handler; }
 
-        /// <summary>Starts the handler on its own thread unless it is still running for this signal.</summary>
+        /// <summary>Starts the handler on its own thread unless it is still running for this signal. Text that
+        /// reaches a buffer just as its handler ends starts the handler again.</summary>
         internal void Fire(SignalEventArgs args)
         {
             if (Interlocked.Exchange(ref running, 1) == 1) return;
-            Activity.Run(() => { try { handler(args); } finally { Volatile.Write(ref running, 0); } });
+            Activity.Run(() =>
+            {
+                try { handler(args); }
+                finally { Volatile.Write(ref running, 0); }
+                var buffer = args.Signal as BufferInput;
+                if (buffer != null && buffer.Length > 0) Fire(args);
+            });
         }
     }
 

@@ -67,10 +67,12 @@ namespace Crestron.Logos.SplusObjects
         protected void ObjectFinallyHandler(SignalEventArgs args) { }
         protected void WaitForInitializationComplete() { InitializationComplete.WaitOne(); }
 
-        public void Print(string format, params object[] args) { CrestronConsole.Out(Format(format, args)); }
-        public void Trace(string format, params object[] args) { CrestronConsole.Out(Format(format, args)); }
-        protected void GenerateUserError(string format, params object[] args) { CrestronConsole.Out("Error: " + Format(format, args)); }
-        protected void GenerateUserNotice(string format, params object[] args) { CrestronConsole.Out("Notice: " + Format(format, args)); }
+        /// <summary>Where this instance's prints go: the console of the program that created it.</summary>
+        public Action<string> Console = CrestronConsole.Output;
+        public void Print(string format, params object[] args) { Console(Format(format, args)); }
+        public void Trace(string format, params object[] args) { Console(Format(format, args)); }
+        protected void GenerateUserError(string format, params object[] args) { Console("Error: " + Format(format, args)); }
+        protected void GenerateUserNotice(string format, params object[] args) { Console("Notice: " + Format(format, args)); }
         static string Format(string format, object[] args)
         {
             return (args == null || args.Length == 0 ? format : string.Format(format, args)).TrimEnd('\r', '\n');
