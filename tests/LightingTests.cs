@@ -85,6 +85,7 @@ namespace Tests
             Assert.Contains("ui.FILE_NAMES[1] = \\NVRAM\\ARCHIVE\\" + Path.GetFileName(archive), o);
             Assert.Contains("ui.ARCHIVE_NAME[1] = Evening", o);
             Assert.Contains("ui.CIRCUIT_PRESET_LEVEL_REQ[4] = 1000", o);
+            Assert.Contains("ui.CIRCUIT_PRESET_LEVEL_REQ[1] = 0", o);
             Assert.Contains("ui.CIRCUIT_LEVEL_REQ[4] = 65535", o);
             Assert.Contains("ui.CIRCUIT_RGB_REQ[5] = #1000000000", o);
             Assert.Equal("ui.EMAIL_REQUEST$ = @MAIL:presets@controller.example:SUBJECT:SYNETOR File Preset 1 :BODY: This email has been send to you " +

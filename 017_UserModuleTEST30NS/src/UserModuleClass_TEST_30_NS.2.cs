@@ -296,12 +296,12 @@ private void FRECALLARCHIVE (  SplusExecutionContext __context__, ushort IARCHIV
         if ( Functions.TestForTrue  ( ( ICIRCUITID)  ) ) 
             { 
             __context__.SourceCodeLine = 563;
-            // giIndexForCircuitId maps a circuit id to its engine index, and an index of 0 is
-            // treated as unknown. Engine flags are read by index, while the outputs are addressed
+            // giIndexForCircuitId maps a circuit id to its engine index, and -1 (65535 here) marks
+            // an unknown id. Engine flags are read by index, while the outputs are addressed
             // by id.
             ICIRCUITIND = (ushort) ( LC_ENG_Json.LC_Engine.giIndexForCircuitId[ ICIRCUITID ] ) ; 
             __context__.SourceCodeLine = 565;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( ICIRCUITID)  ) && Functions.TestForTrue  ( ( ICIRCUITIND)  )))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( ICIRCUITID)  ) && Functions.TestForTrue  ( Functions.BoolToInt ( ICIRCUITIND != 65535 )  )))  ) ) 
                 { 
                 __context__.SourceCodeLine = 567;
                 if ( Functions.TestForTrue  ( ( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITIND ].iSwitched)  ) ) 
@@ -429,7 +429,7 @@ private void FRECALLPRESET (  SplusExecutionContext __context__, ushort IPRESET 
                 // addressed by circuit id.
                 ICIRCUITIND = (ushort) ( LC_ENG_Json.LC_Engine.giIndexForCircuitId[ ICIRCUITID ] ) ; 
                 __context__.SourceCodeLine = 625;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( ICIRCUITID)  ) && Functions.TestForTrue  ( ( ICIRCUITIND)  )))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( ICIRCUITID)  ) && Functions.TestForTrue  ( Functions.BoolToInt ( ICIRCUITIND != 65535 )  )))  ) ) 
                     { 
                     __context__.SourceCodeLine = 627;
                     if ( Functions.TestForTrue  ( ( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITIND ].iSwitched)  ) ) 
