@@ -152,16 +152,7 @@ namespace Crestron.Logos.SplusLibrary
 {
     public static partial class Functions
     {
-        /// <summary>The date an entry was last written, in Date's formats (1 MM/DD/YYYY, 2 DD/MM/YYYY, 3 YYYY/MM/DD, 4 MM/DD/YY).</summary>
-        public static CrestronString FileDate(FILE_INFO info, ushort format)
-        {
-            switch (format)
-            {
-                case 2: return info.Written.ToString("dd'/'MM'/'yyyy");
-                case 3: return info.Written.ToString("yyyy'/'MM'/'dd");
-                case 4: return info.Written.ToString("MM'/'dd'/'yy");
-                default: return info.Written.ToString("MM'/'dd'/'yyyy");
-            }
-        }
+        /// <summary>The date an entry was last written, in Date's formats.</summary>
+        public static CrestronString FileDate(FILE_INFO info, ushort format) { return FormatDate(info.Written, format); }
     }
 }

@@ -11,13 +11,9 @@ namespace Crestron.Logos.SplusLibrary
         static readonly Random rng = new Random();
 
         public static bool TestForTrue(int v) { return v != 0; }
-        public static bool TestForTrue(uint v) { return v != 0; }
-        public static bool TestForTrue(long v) { return v != 0; }
         public static bool TestForTrue(bool v) { return v; }
         public static int BoolToInt(bool b) { return b ? 1 : 0; }
-        public static int BoolToInt(int v) { return v != 0 ? 1 : 0; }
         public static int Not(int v) { return v == 0 ? 1 : 0; }
-        public static int Not(bool v) { return v ? 0 : 1; }
         public static int ToInteger(int v) { return (ushort)v; }
         public static int ToSignedInteger(int v) { return (short)v; }
         public static int ToSignedLongInteger(int v) { return v; }
@@ -25,7 +21,6 @@ namespace Crestron.Logos.SplusLibrary
         public static int GetLastModifiedArrayIndex(object args) { return ((SignalEventArgs)args).Signal.ArrayIndex; }
 
         public static int Length(CrestronString s) { return s == null ? 0 : s.Length; }
-        public static int Length(string s) { return s == null ? 0 : s.Length; }
         public static CrestronString Left(CrestronString s, int n) { string t = s.ToString(); return t.Substring(0, Math.Max(0, Math.Min(n, t.Length))); }
         public static CrestronString Right(CrestronString s, int n) { string t = s.ToString(); n = Math.Max(0, Math.Min(n, t.Length)); return t.Substring(t.Length - n); }
         public static CrestronString Mid(CrestronString s, int start, int n)
@@ -47,7 +42,6 @@ namespace Crestron.Logos.SplusLibrary
         public static CrestronString Upper(CrestronString s) { return s.ToString().ToUpperInvariant(); }
         public static CrestronString Lower(CrestronString s) { return s.ToString().ToLowerInvariant(); }
         public static int Byte(CrestronString s, int pos) { string t = s.ToString(); return pos >= 1 && pos <= t.Length ? t[pos - 1] : 0; }
-        public static CrestronString Chr(int c) { return ((char)c).ToString(); }
 
         /// <summary>The first run of digits in s (with a leading minus sign), or 0.</summary>
         public static int Atoi(CrestronString s)
@@ -113,12 +107,9 @@ namespace Crestron.Logos.SplusLibrary
         public static int Random(int low, int high) { return rng.Next(Math.Min(low, high), Math.Max(low, high) + 1); }
         public static int Rnd() { return rng.Next(0, 65536); }
 
-        public static void SetArray(System.Collections.IList arr, int value) { for (int i = 0; i < arr.Count; i++) arr[i] = Convert.ChangeType(value, arr[i] == null ? typeof(int) : arr[i].GetType()); }
         public static void SetArray(ref ushort[] arr, ushort value) { for (int i = 0; i < arr.Length; i++) arr[i] = value; }
         public static void SetArray(ref short[] arr, short value) { for (int i = 0; i < arr.Length; i++) arr[i] = value; }
         public static void SetArray(InOutArray<DigitalOutput> arr, int value) { for (int i = 1; i <= arr.Count; i++) arr[i].Value = value; }
-        public static void SetArray(InOutArray<AnalogOutput> arr, int value) { for (int i = 1; i <= arr.Count; i++) arr[i].Value = (ushort)value; }
-        public static void SetArray(InOutArray<StringOutput> arr, CrestronString value) { for (int i = 1; i <= arr.Count; i++) arr[i].UpdateValue(value); }
         public static void SetArray(CrestronString[] arr, CrestronString value) { foreach (CrestronString s in arr) s.UpdateValue(value); }
 
         public static void SetEncoding(CrestronString s, CrestronStringEncoding e) { }

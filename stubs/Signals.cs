@@ -112,8 +112,6 @@ namespace Crestron.Logos.SplusObjects
         public AnalogInput(uint number, SplusObject owner) : base(number, owner) { }
         public AnalogInput(uint number, uint first, SplusObject owner) : base(number, owner) { }
         public ushort UshortValue { get { return value; } }
-        public ushort Value { get { return value; } }
-        public short ShortValue { get { return (short)value; } }
         public override string Text { get { return value.ToString(); } }
         public void Drive(ushort v) { value = v; FireAll(OnAnalogChange, this); }
     }
@@ -123,7 +121,6 @@ namespace Crestron.Logos.SplusObjects
         ushort value;
         public AnalogOutput(uint number, SplusObject owner) : base(number, owner) { }
         public ushort Value { get { return value; } set { this.value = value; Notify(); } }
-        public ushort UshortValue { get { return value; } }
         public override string Text { get { return value.ToString(); } }
     }
 
@@ -196,6 +193,5 @@ namespace Crestron.Logos.SplusObjects
     public class StringParameter : CrestronString
     {
         public StringParameter(uint number, SplusObject owner) : base(CrestronStringEncoding.eEncodingASCII, 65535, owner) { Number = number; }
-        public string Value { get { return ToString(); } }
     }
 }

@@ -40,7 +40,6 @@ namespace Crestron.SimplSharp
     public static class CrestronConsole
     {
         public static void PrintLine(string format, params object[] args) { Out(args.Length == 0 ? format : string.Format(format, args)); }
-        public static void Print(string format, params object[] args) { Out(args.Length == 0 ? format : string.Format(format, args)); }
         /// <summary>Where the host sends what the program prints.</summary>
         public static Action<string> Output = Console.WriteLine;
         internal static void Out(string s) { Output(s); }
@@ -55,13 +54,11 @@ namespace Crestron.SimplSharp
             CrestronConsole.Out(level + ": " + msg);
         }
         public static void Notice(string format, params object[] args) { Log("Notice", format, args); }
-        public static void Warn(string format, params object[] args) { Log("Warning", format, args); }
         public static void Error(string format, params object[] args) { Log("Error", format, args); }
         public static void Exception(string message, Exception e) { Log("Error", message + " " + e.Message, new object[0]); }
     }
 }
 
-namespace Crestron.SimplSharp.CrestronIO { class ImportedOnly { } }
 namespace Crestron.SimplSharp.CrestronSockets { class ImportedOnly { } }
 namespace Crestron.SimplSharp.Cryptography.X509Certificates { class ImportedOnly { } }
 namespace Crestron.SimplSharp.Net { class ImportedOnly { } }

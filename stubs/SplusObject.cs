@@ -55,10 +55,8 @@ namespace Crestron.Logos.SplusObjects
         public virtual void LogosSplusInitialize() { }
         public virtual void LogosSimplSharpInitialize() { }
         public virtual object FunctionMain(object __obj__) { return __obj__; }
-        public SplusStructureBase Memory { get { return NVRAM; } }
 
         protected SplusExecutionContext SplusThreadStartCode(object args) { return new SplusExecutionContext(); }
-        protected SplusExecutionContext SplusThreadStartCode(SignalEventArgs args) { return new SplusExecutionContext(); }
         protected SplusExecutionContext SplusFunctionMainStartCode() { return new SplusExecutionContext(); }
         protected SplusExecutionContext SplusSimplSharpDelegateThreadStartCode() { return new SplusExecutionContext(); }
         protected void ObjectCatchHandler(Exception e) { Print("Exception in {0}: {1}\r\n", InstanceName, e.ToString()); }
@@ -86,6 +84,5 @@ namespace Crestron.Logos.SplusObjects
             s.UpdateValue(t.Substring(0, pos - 1) + (char)value + t.Substring(pos));
         }
         protected bool IsSignalDefined(Signal s) { return s != null; }
-        protected bool IsSignalDefined(object s) { return s != null; }
     }
 }

@@ -61,9 +61,9 @@ namespace Crestron.Logos.SplusLibrary
 
         static DateTime Now { get { return HostClock.Now; } }
         /// <summary>The date: 1 MM/DD/YYYY, 2 DD/MM/YYYY, 3 YYYY/MM/DD, 4 MM/DD/YY.</summary>
-        public static CrestronString Date(int format)
+        public static CrestronString Date(int format) { return FormatDate(Now, format); }
+        static CrestronString FormatDate(DateTime n, int format)
         {
-            DateTime n = Now;
             switch (format)
             {
                 case 2: return n.ToString("dd'/'MM'/'yyyy");
