@@ -62,6 +62,23 @@ namespace Tests
         }
 
         [Fact]
+        public void UserLoginEditsPinEmailAndSmsOverTheKeyboardBus()
+        {
+            string root = HostRun.NewRoot();
+            Seed(root, "009_UserModuleUSERLOGINMODULEV06", "users.xml");
+            string[] o = HostRun.Run("create USER_LOGIN_MODULE_V06 u", "start", "pulse u.INIT",
+                "analog u.USER_EDITPIN_REQ 1", "send u.KEYBOARD_BUS_IN$ <32-97>",
+                "analog u.USER_EDITEMAIL_REQ 1", "send u.KEYBOARD_BUS_IN$ <32-al@x.org>",
+                "analog u.USER_EDITSMS_REQ 1", "send u.KEYBOARD_BUS_IN$ <32-+4799>",
+                "analog u.USER_SELECT_REQ 1", "pulse u.DIGIT_IN[9]", "pulse u.DIGIT_IN[7]", "pulse u.PIN_ACCEPT_BUT", "pulse u.LOGOUT");
+            Assert.Equal(new[] { "u.KEYBOARD_BUS_OUT$ = <32-Edit Access PIN-2468>", "u.KEYBOARD_BUS_OUT$ = <32-Edit User Email-alex@example.com>",
+                "u.KEYBOARD_BUS_OUT$ = <32-Edit Access Sms-+15550100>" }, o.Where(l => l.StartsWith("u.KEYBOARD_BUS_OUT$")));
+            Assert.Contains("u.LOGGEDIN_USER_OUT$ = Alexandra", o);
+            Assert.Equal("u.NOTIFICATIONEMAIL$[1] = al@x.org", o.Last(l => l.StartsWith("u.NOTIFICATIONEMAIL$[1]")));
+            Assert.Contains("<user name=\"Alexandra\" pin=\"97\" email=\"al@x.org\" sms=\"+4799\" ", Nvram(root, "users.xml"));
+        }
+
+        [Fact]
         public void UserLoginGivesTheAdminEveryRoleAndJoinsTheNotificationAddresses()
         {
             string root = HostRun.NewRoot();
