@@ -284,7 +284,7 @@ namespace UserModule_DRAMERIX
     private CrestronString FNGETBALLASTTYPE ( SplusExecutionContext __context__, ushort ADDRESS ) 
         { 
         CrestronString STYPE;
-        STYPE  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 20, this );
+        STYPE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
         
         
         __context__.SourceCodeLine = 278;
@@ -301,7 +301,7 @@ namespace UserModule_DRAMERIX
     private ushort FNISBALLASTEM ( SplusExecutionContext __context__, ushort ADDRESS ) 
         { 
         CrestronString STYPE;
-        STYPE  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 20, this );
+        STYPE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
         
         
         __context__.SourceCodeLine = 287;
@@ -410,8 +410,8 @@ namespace UserModule_DRAMERIX
         { 
         CrestronString SSTRING;
         CrestronString STEMP;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
-        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 20, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
+        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
         
         
         __context__.SourceCodeLine = 381;
@@ -1263,7 +1263,7 @@ namespace UserModule_DRAMERIX
         ushort IADDRESS = 0;
         
         CrestronString STEMP;
-        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 20, this );
+        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
         
         
         __context__.SourceCodeLine = 525;
@@ -1655,8 +1655,8 @@ namespace UserModule_DRAMERIX
         { 
         CrestronString SSTRING;
         CrestronString STEMP;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
-        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 20, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
+        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
         
         
         __context__.SourceCodeLine = 742;
@@ -1675,8 +1675,8 @@ namespace UserModule_DRAMERIX
         { 
         CrestronString SSTRING;
         CrestronString STEMP;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
-        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 20, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
+        STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
         
         
         __context__.SourceCodeLine = 758;
@@ -1694,7 +1694,7 @@ namespace UserModule_DRAMERIX
     private void FN_LOG_DUR_TEST ( SplusExecutionContext __context__ ) 
         { 
         CrestronString SSTRING;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         
         
         __context__.SourceCodeLine = 768;
@@ -1708,7 +1708,7 @@ namespace UserModule_DRAMERIX
     private void FN_LOG_CHECK_TEST ( SplusExecutionContext __context__, ushort ADDRESS ) 
         { 
         CrestronString SSTRING;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         
         
         __context__.SourceCodeLine = 776;
@@ -1727,7 +1727,7 @@ namespace UserModule_DRAMERIX
     private void FN_LOG_CHECK_TEST_RESULT ( SplusExecutionContext __context__, ushort ADDRESS , ushort DATA ) 
         { 
         CrestronString SSTRING;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         
         
         __context__.SourceCodeLine = 788;
@@ -1757,7 +1757,7 @@ namespace UserModule_DRAMERIX
     private void FN_LOG_LAMP_FAIL_RESULT ( SplusExecutionContext __context__, ushort ADDRESS , ushort DATA ) 
         { 
         CrestronString SSTRING;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         
         
         __context__.SourceCodeLine = 811;
@@ -1787,7 +1787,7 @@ namespace UserModule_DRAMERIX
     private void FN_LOG_LAMP_FAIL_NO_DATA ( SplusExecutionContext __context__, ushort ADDRESS ) 
         { 
         CrestronString SSTRING;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         
         
         __context__.SourceCodeLine = 830;
@@ -1804,7 +1804,7 @@ namespace UserModule_DRAMERIX
     private void FN_LOG_LAMP_RESTORED_NO_DATA ( SplusExecutionContext __context__, ushort ADDRESS ) 
         { 
         CrestronString SSTRING;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         
         
         __context__.SourceCodeLine = 837;
@@ -1818,7 +1818,7 @@ namespace UserModule_DRAMERIX
     private void FN_LOG_NO_BALLAST_IN_CONFIG ( SplusExecutionContext __context__, ushort ADDRESS ) 
         { 
         CrestronString SSTRING;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         
         
         __context__.SourceCodeLine = 848;
@@ -1837,8 +1837,8 @@ namespace UserModule_DRAMERIX
         { 
         CrestronString SSTRING;
         CrestronString STYPE;
-        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
-        STYPE  = new CrestronString( CrestronStringEncoding.eEncodingAscii, 20, this );
+        SSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
+        STYPE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
         
         
         __context__.SourceCodeLine = 863;
@@ -2620,7 +2620,7 @@ namespace UserModule_DRAMERIX
         // while GIEMINDEXFORADDRESS uses 0-63.
         GIEMINDEXFORADDRESS  = new ushort[ 65 ];
         GIINDEXFORADDRESS  = new short[ 65 ];
-        STOREDLOG  = new Crestron.Logos.SplusObjects.CrestronString( CrestronStringEncoding.eEncodingAscii, 200, this );
+        STOREDLOG  = new Crestron.Logos.SplusObjects.CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
         UNIVERSE  = new DALIUNIVERSE ( this, true );
         
         UNIVERSE.PopulateCustomAttributeList( false );
