@@ -118,6 +118,13 @@ namespace Tests
         }
 
         [Fact]
+        public void EmergencyTesterLogsAMissingBallastThatIsNotInTheConfiguration()
+        {
+            string[] o = Run("create DRAMERIX dali", "set dali.UNIVERSE_IPID 4", "set dali.UNIVERSE_LOOP 2", "start", "pulse ui.INIT", "push dali.ENABLE", "push dali.MISSING_BALLAST[10]");
+            Assert.Matches(@"^dali.ERRORLOG\$ = DALI LOG:Ballast Missing/Found but not listed in System Config -,[\d/]+,[\d:]+,9,4,-,2,-,-,-\\r\\n$", o.Last());
+        }
+
+        [Fact]
         public void FaultLogSendsDeleteFileThenALinePerBallast()
         {
             string[] o = Run("create DALI_SYSTEM_V05 sys", "create DALI_FAULT_LOG_V01 log", "start", "pulse ui.INIT", "pulse sys.INIT", "pulse log.UPDATELOG");

@@ -1823,7 +1823,7 @@ namespace UserModule_DRAMERIX
         
         __context__.SourceCodeLine = 848;
         // Status,Date,Time,DALIAddress,IPID
-        MakeString ( SSTRING , "DALI LOG:Ballast Missing/Found but not listed in System Config -,{0},{1},{2:d},{3:d},{4},{5:d},-,-,-", Functions.Date (  2 ) , Functions.Time ( ) , (short)ADDRESS, (short)UNIVERSE_IPID  .Value, FNGETBALLASTTYPE (  __context__ , (ushort)( ADDRESS ) ) , (short)UNIVERSE_LOOP  .Value) ; 
+        MakeString ( SSTRING , "DALI LOG:Ballast Missing/Found but not listed in System Config -,{0},{1},{2:d},{3:d},{4},{5:d},-,-,-", Functions.Date (  2 ) , Functions.Time ( ) , (short)ADDRESS, (short)UNIVERSE_IPID  .Value, "-" , (short)UNIVERSE_LOOP  .Value) ; 
         __context__.SourceCodeLine = 849;
         LOGTOFILE (  __context__ , SSTRING) ; 
         
