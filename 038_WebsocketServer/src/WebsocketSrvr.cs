@@ -12,9 +12,9 @@ using Newtonsoft.Json.Linq;
 namespace WebsocketServer
 {
     /// <summary>
-    /// A WebSocket server on 127.0.0.1 that carries signal changes both ways, one JSON text message
-    /// each: {"kind":"digital"|"analog"|"string","index":n,"value":v}, n 1-based. Every connected
-    /// client gets every change; running and connected state go out through the callbacks.
+    /// A WebSocket server on the given port, on every interface, that carries signal changes both ways,
+    /// one JSON text message each: {"kind":"digital"|"analog"|"string","index":n,"value":v}, n 1-based.
+    /// Every connected client gets every change; running and connected state go out through the callbacks.
     /// </summary>
     public class WebsocketSrvr
     {
@@ -43,7 +43,7 @@ namespace WebsocketServer
             {
                 if (listener != null) { Trace("WebSocket server already running on port " + port); return; }
                 var l = new HttpListener();
-                l.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                l.Prefixes.Add("http://+:" + port + "/");
                 try { l.Start(); }
                 catch (Exception e) { Trace("WebSocket server could not start on port " + port + ": " + e.Message); return; }
                 listener = l;
@@ -55,15 +55,13 @@ namespace WebsocketServer
 
         public void StopServer()
         {
-            WebSocket[] open;
             lock (sync)
             {
                 if (listener == null) return;
+                foreach (WebSocket ws in clients.ToArray()) ws.Abort(); // before Close, which writes its HTTP answer again on open connections
                 listener.Close();
                 listener = null;
-                open = clients.ToArray();
             }
-            foreach (WebSocket ws in open) ws.Abort();
             Trace("WebSocket server stopped");
             if (OnServerRunningChange != null) OnServerRunningChange(0);
         }
