@@ -85,19 +85,19 @@ namespace Tests
             }
         }
 
-        /// <summary>200 pulses success; an unreachable server after that success, and a 401, pulse fail.</summary>
+        /// <summary>200 pulses success; an unreachable server after that success, a 401, and a 404 after a success pulse fail.</summary>
         [Fact]
-        public void SendTestPulsesSuccessOn200AndFailOn401OrNoServer()
+        public void SendTestPulsesSuccessOn200AndFailOtherwise()
         {
-            using (var srv = new SmsServer(200, 401))
+            using (var srv = new SmsServer(200, 401, 200, 404))
             {
                 string[] o = HostRun.Run(Module + "a", Module + "b", "set a.TEST_TEXT_TEXT Test", "set b.TEST_TEXT_TEXT Test", "start",
                     "send a.SERVER " + srv.Url, "send a.TEST_SEND_NUMBER +111", "pulse a.SENDTEST",
                     "send a.SERVER http://127.0.0.1:" + FreePort() + "/v3/sms/send", "pulse a.SENDTEST",
-                    "send b.SERVER " + srv.Url, "send b.TEST_SEND_NUMBER +111", "pulse b.SENDTEST");
-                Assert.Equal(new[] { "a.SMS_TEST_SUCCESS_MSG = 1", "a.SMS_TEST_FAIL_MSG = 1", "b.SMS_TEST_FAIL_MSG = 1" },
-                    o.Where(l => l.EndsWith("_MSG = 1")).ToArray());
-                Assert.Equal(2, srv.Requests.Count);
+                    "send b.SERVER " + srv.Url, "send b.TEST_SEND_NUMBER +111", "pulse b.SENDTEST", "pulse b.SENDTEST", "pulse b.SENDTEST");
+                Assert.Equal(new[] { "a.SMS_TEST_SUCCESS_MSG = 1", "a.SMS_TEST_FAIL_MSG = 1", "b.SMS_TEST_FAIL_MSG = 1",
+                    "b.SMS_TEST_SUCCESS_MSG = 1", "b.SMS_TEST_FAIL_MSG = 1" }, o.Where(l => l.EndsWith("_MSG = 1")).ToArray());
+                Assert.Equal(4, srv.Requests.Count);
             }
         }
     }

@@ -172,6 +172,9 @@ namespace ClickSend_API
                     case 500:
                         errmsg = "Internal Server Error";
                         break;       
+                    default:
+                        errmsg = "HTTP " + resp.Code.ToString();
+                        break;
                 }
                 
                 return errmsg;
