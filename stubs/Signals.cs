@@ -6,7 +6,7 @@ using System.Threading;
 
 namespace Crestron.Logos.SplusObjects
 {
-    public enum CrestronStringEncoding { eEncodingASCII = 1, eEncodingANSI = 2, eEncodingUTF16 = 3 }
+    public enum CrestronStringEncoding { eEncodingASCII = 1, eEncodingANSI = 2 }
 
     public delegate object InputChangeHandler(object EventInfo);
 

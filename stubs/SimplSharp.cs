@@ -55,7 +55,7 @@ namespace Crestron.SimplSharp
         }
         public static void Notice(string format, params object[] args) { Log("Notice", format, args); }
         public static void Error(string format, params object[] args) { Log("Error", format, args); }
-        public static void Exception(string message, Exception e) { Log("Error", message + " " + e.Message, new object[0]); }
+        public static void Exception(string message, Exception e) { Log("Error", message, new object[] { e.Message }); }
     }
 }
 
