@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -19,8 +20,10 @@ namespace Tests
         public void FaultCounterRecountsTheFaultsASecondAfterAChange()
         {
             HostRun.NewRoot();
+            Stopwatch watch = Stopwatch.StartNew();
             string[] o = HostRun.Run("create FAULT_COUNTER_V1 f", "start", "clock 2026-03-02 08:00:00",
                 "push f.FAULTS[3]", "push f.FAULTS[20]", "release f.FAULTS[3]", "release f.FAULTS[20]");
+            Assert.True(watch.ElapsedMilliseconds >= 4000, "each recount waits a second");
             Assert.Equal(new[]
             {
                 "f.COUNTANA = 1", "f.COUNT$ = 1", "f.COUNT_HTML$ = <P><FONT color=\"#ff0000\" >1 Faults</FONT></P>",
@@ -102,6 +105,8 @@ namespace Tests
                 Assert.Matches(@"^h\.LIGHT_LEVEL_FB\[" + i + @"\] = \d+$", demo[3 * i - 2]);
                 Assert.Matches(@"^h\.SWITCH_STATE_FB\[" + i + @"\] = [01]$", demo[3 * i - 1]);
             });
+            // Random(0, 1) gives its upper bound too: some of the 100 switches are on.
+            Assert.Contains(demo, l => l.StartsWith("h.SWITCH_STATE_FB[") && l.EndsWith(" = 1"));
         }
 
         [Fact]
