@@ -8,22 +8,13 @@ namespace Tests
     /// <summary>The modules that keep files (001, 009, 022, 024, through 033's helpers).</summary>
     public class FileModulesTests
     {
-        /// <summary>Copies a seed file shipped in a module's folder to NVRAM under the root.</summary>
-        static void Seed(string root, string folder, string file)
-        {
-            string dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Modules.csproj"))) dir = Path.GetDirectoryName(dir);
-            Directory.CreateDirectory(Path.Combine(root, "NVRAM"));
-            File.Copy(Path.Combine(dir, folder, file), Path.Combine(root, "NVRAM", file));
-        }
-
         static string Nvram(string root, string file) { return File.ReadAllText(Path.Combine(root, "NVRAM", file)); }
 
         [Fact]
         public void ServicesAdminShowsTheSeedEditsAFieldAndSavesOnlyAChange()
         {
             string root = HostRun.NewRoot();
-            Seed(root, "001_UserModuleSERVICESADMINGUIV10", "services.xml");
+            HostRun.Seed(root, "001_UserModuleSERVICESADMINGUIV10", "services.xml");
             string[] o = HostRun.Run("create SERVICES_ADMIN_GUI_V1_0 s", "start", "pulse s.INIT", "pulse s.SAVE",
                 "analog s.SERVICE_EDITSERVER_REQ 1", "send s.KEYBOARD_BUS_IN$ <35-mail.example.org>", "pulse s.SAVE", "pulse s.SAVE");
             Assert.Contains("s.EDIT_USERNAME_STR$[1] = alerts", o);
@@ -39,7 +30,7 @@ namespace Tests
         public void UserLoginChecksThePinEditsTheUserAndSavesOnLogout()
         {
             string root = HostRun.NewRoot();
-            Seed(root, "009_UserModuleUSERLOGINMODULEV06", "users.xml");
+            HostRun.Seed(root, "009_UserModuleUSERLOGINMODULEV06", "users.xml");
             string[] o = HostRun.Run("create USER_LOGIN_MODULE_V06 u", "start", "pulse u.INIT",
                 "analog u.USER_SELECT_REQ 1", "pulse u.DIGIT_IN[1]", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.USER_SELECT_REQ 0", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[8]", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[10]", "pulse u.PIN_ACCEPT_BUT",
@@ -65,7 +56,7 @@ namespace Tests
         public void UserLoginEditsPinEmailAndSmsOverTheKeyboardBus()
         {
             string root = HostRun.NewRoot();
-            Seed(root, "009_UserModuleUSERLOGINMODULEV06", "users.xml");
+            HostRun.Seed(root, "009_UserModuleUSERLOGINMODULEV06", "users.xml");
             string[] o = HostRun.Run("create USER_LOGIN_MODULE_V06 u", "start", "pulse u.INIT",
                 "analog u.USER_EDITPIN_REQ 1", "send u.KEYBOARD_BUS_IN$ <32-97>",
                 "analog u.USER_EDITEMAIL_REQ 1", "send u.KEYBOARD_BUS_IN$ <32-al@x.org>",

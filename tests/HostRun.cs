@@ -18,6 +18,15 @@ namespace Tests
             return root;
         }
 
+        /// <summary>Copies a seed file shipped in a module's folder to NVRAM\to under the root.</summary>
+        public static void Seed(string root, string folder, string file, string to = "")
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Modules.csproj"))) dir = Path.GetDirectoryName(dir);
+            Directory.CreateDirectory(Path.Combine(root, "NVRAM", to));
+            File.Copy(Path.Combine(dir, folder, file), Path.Combine(root, "NVRAM", to, file));
+        }
+
         /// <summary>Runs the lines in a new session and returns what it printed, a line each.</summary>
         public static string[] Run(params string[] lines)
         {

@@ -13,11 +13,8 @@ namespace Tests
 
         static string[] Run(params string[] lines)
         {
-            string repo = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(repo, "002_LCENGJson"))) repo = Path.GetDirectoryName(repo);
             root = HostRun.NewRoot();
-            Directory.CreateDirectory(Path.Combine(root, "NVRAM", "LCEngine"));
-            File.Copy(Path.Combine(repo, "002_LCENGJson", "circuits.json"), Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"));
+            HostRun.Seed(root, "002_LCENGJson", "circuits.json", "LCEngine");
             return HostRun.Run(new[] { "create TEST_30_NS ui" }.Concat(lines).ToArray());
         }
 
