@@ -110,8 +110,29 @@ namespace Tests
                 o.Where(l => l.StartsWith("dali.TEST_STATUS$ = ")).Select(l => l.Substring(20)));
             string[] log = o.Where(l => l.StartsWith("dali.ERRORLOG$")).ToArray();
             Assert.Equal(2, log.Length);
-            Assert.Equal("dali.ERRORLOG$ = DALI LOG:Ballast Missing,01/01/2026,09:00:00,2,5,-,1\\r\\n", log[0]);
+            Assert.Equal("dali.ERRORLOG$ = DALI LOG:Ballast Missing,01/01/2026,09:00:00,1,5,-,1\\r\\n", log[0]);
             Assert.Matches(@"^dali.ERRORLOG\$ = DALI LOG:Ballast ReFound,01/01/2026,09:00:\d\d,1,5,DT6,1\\r\\n$", log[1]);
+        }
+
+        [Fact]
+        public void EmergencySweepVisitsEachEmergencyBallastOnceAndTheDetailPageKeepsTheLastAnswers()
+        {
+            root = HostRun.NewRoot();
+            HostRun.Seed(root, "002_LCENGJson", "circuits.json", "LCEngine");
+            string file = Path.Combine(root, "NVRAM", "LCEngine", "circuits.json");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("\"quantity\": 1, \"addresses\": [ 2 ]", "\"quantity\": 2, \"addresses\": [ 2, 5 ]"));
+            string[] chain = { "2", "200", "9", "3", "0", "68" };
+            string[] o = HostRun.Run(new[] { "create TEST_30_NS ui", "create DRAMERIX dali", "set dali.UNIVERSE_IPID 5", "set dali.UNIVERSE_LOOP 1",
+                "set dali.BETWEEN_MSG_DELAY 1", "start", "pulse ui.INIT", "push dali.MISSING_BALLAST[6]", "push dali.ENABLE", "sleep 26",
+                "analog dali.IPID 5", "analog dali.LOOP 1", "analog dali.ADDRESS 2" }
+                .Concat(chain.SelectMany(r => new[] { "analog dali.RESPONCE " + r, "pulse dali.RESPONSE_VALID" }))
+                .Concat(new[] { "pulse dali.RUN_BROADCAST_DURATION_TEST", "push dali.MISSING_BALLAST[1]", "sleep 10.5" }).ToArray());
+            Assert.Equal(new[] { "1 of 2 Dali:5.1 Address: 2", "2 of 2 Dali:5.1 Address: 5" },
+                o.Where(l => l.StartsWith("Initial Testing Underway : Testing Ballast : ")).Select(l => l.Substring(45)));
+            Assert.Equal(new[] { "5", "5", "0" }, o.Where(l => l.StartsWith("dali.ERRORLOG$ = DALI LOG:Ballast Missing,")).Select(l => l.Split(',')[3]));
+            Assert.Equal(new[] { "-", "Test in Progress", "Test in Progress" }, o.Where(l => l.StartsWith("dali.TEST_STATUS$ = ")).Select(l => l.Substring(20)));
+            Assert.Equal(new[] { "-", "Battery State Unknown", "Battery Failed" }, o.Where(l => l.StartsWith("dali.BATTERY_STATUS$ = ")).Select(l => l.Substring(23)));
+            Assert.Equal(new[] { "255", "255" }, After(o, "dali.TEST_STATUS$ = Test in Progress").Where(l => l.StartsWith("dali.DD2_ADDR = ") && l != "dali.DD2_ADDR = 193").Select(l => l.Substring(16)));
         }
 
         [Fact]
@@ -151,7 +172,7 @@ namespace Tests
             Assert.Equal(new[] { "sys.BALLAST_DETAIL_SHOW = 1", "sys.SELECTED_DALI = 9", "sys.SELECTED_LOOP = 2", "sys.SELECTED_BALLAST = 4" },
                 o.Where(l => l.StartsWith("sys.BALLAST_DETAIL") || l.StartsWith("sys.SELECTED")));
             Assert.Equal(new[] { "Universe:9:2", "Universe:9:2" }, o.Where(l => l.StartsWith("sys.DROPDOWN_ZONES_STR$ = ")).Select(l => l.Substring(26)));
-            Assert.Equal(new[] { "Some...", "Some..." }, o.Where(l => l.StartsWith("sys.DROPDOWN_TYPE_STR$ = ")).Select(l => l.Substring(25)));
+            Assert.Equal(new[] { "All", "Some..." }, o.Where(l => l.StartsWith("sys.DROPDOWN_TYPE_STR$ = ")).Select(l => l.Substring(25)));
         }
     }
 }

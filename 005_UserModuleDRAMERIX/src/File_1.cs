@@ -183,7 +183,8 @@ namespace UserModule_DRAMERIX
         /// <summary>
         /// Builds the single-ballast address byte: the address shifted left one bit with the lowest
         /// bit set. Address 5 gives 5*2|1 = 11 (0x0B) and address 63 gives 127 (0x7F). Only the low
-        /// six bits of ADDRESS are used, so 64 produces the same byte as address 0.
+        /// six bits of ADDRESS are used, so 64 produces the same byte as address 0. Address 255 gives
+        /// the broadcast byte 255.
         /// </summary>
         private ushort GETADDRESSBYTE ( SplusExecutionContext __context__, ushort ADDRESS ) 
             { 
@@ -194,7 +195,7 @@ namespace UserModule_DRAMERIX
             ushort IRESULT = 0;
             
             __context__.SourceCodeLine = 233;
-            IRESULT = (ushort) (((ADDRESS & 63) * 2) | 1) ; 
+            IRESULT = (ushort) (ADDRESS == 255 ? 255 : (((ADDRESS & 63) * 2) | 1)) ; 
             __context__.SourceCodeLine = 236;
             return (ushort)(IRESULT) ; 
             
@@ -402,9 +403,8 @@ namespace UserModule_DRAMERIX
         }
         
     /// <summary>
-    /// Every caller passes the 1-based input index (DALI address + 1), so the address column reads
-    /// one above the DALI address. The type column is a fixed "-". Columns are status, date, time,
-    /// address, IPID, type, loop.
+    /// Every caller passes the 0-based DALI address, as in the other log lines. The type column is
+    /// a fixed "-". Columns are status, date, time, address, IPID, type, loop.
     /// </summary>
     private void FN_LOG_MISSING_BALLAST ( SplusExecutionContext __context__, ushort ADDRESS ) 
         { 
@@ -603,7 +603,7 @@ namespace UserModule_DRAMERIX
         
     /// <summary>
     /// MISSING_BALLAST is indexed by address + 1. A missing ballast gets error type 3 and is logged
-    /// with the 1-based index. Any other ballast gets a failure-status query, whose answer updates
+    /// with its DALI address. Any other ballast gets a failure-status query, whose answer updates
     /// its EM error through FNPROCESSFAIL_STS.
     /// </summary>
     public void __SPLS_TMPVAR__WAITLABEL_1___CallbackFn( object stateInfo )
@@ -613,7 +613,6 @@ namespace UserModule_DRAMERIX
         {
             Wait __LocalWait__ = (Wait)stateInfo;
             SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
-            __LocalWait__.RemoveFromList();
             
         
         __context__.SourceCodeLine = 499;
@@ -624,7 +623,7 @@ namespace UserModule_DRAMERIX
             __context__.SourceCodeLine = 504;
             FNSENDERROR (  __context__ , (ushort)( EMUNIVERSE.ADDRESSES[ INITIALUPDATECOUNT ] ), (ushort)( 3 )) ; 
             __context__.SourceCodeLine = 505;
-            FN_LOG_MISSING_BALLAST (  __context__ , (ushort)( (EMUNIVERSE.ADDRESSES[ INITIALUPDATECOUNT ] + 1) )) ; 
+            FN_LOG_MISSING_BALLAST (  __context__ , (ushort)( EMUNIVERSE.ADDRESSES[ INITIALUPDATECOUNT ] )) ; 
             __context__.SourceCodeLine = 507;
             Print( "Initial Testing Underway : Ballast Missing : {0:d} of {1:d} Dali:{2:d}.{3:d} Address: {4:d}\r\n", (short)INITIALUPDATECOUNT, (short)EMUNIVERSE.ICOUNT, (short)UNIVERSE_IPID  .Value, (short)UNIVERSE_LOOP  .Value, (short)EMUNIVERSE.ADDRESSES[ INITIALUPDATECOUNT ]) ; 
             } 
@@ -636,9 +635,10 @@ namespace UserModule_DRAMERIX
             } 
         
         __context__.SourceCodeLine = 514;
-        // Advanced only here, after the ballast is handled, so the loop in FNINITIALUPDATE sees
-        // progress only as callbacks complete.
+        // Advanced only here, after the ballast is handled, and before the wait's name is freed,
+        // so the loop in FNINITIALUPDATE queues the next wait only for a ballast still to visit.
         INITIALUPDATECOUNT = (ushort) ( (INITIALUPDATECOUNT + 1) ) ; 
+        __LocalWait__.RemoveFromList();
         
         
     
@@ -1396,7 +1396,7 @@ namespace UserModule_DRAMERIX
                     // A missing ballast gets error type 3, and its lamp fault input is not read.
                     FNSENDERROR (  __context__ , (ushort)( (IINDEX - 1) ), (ushort)( 3 )) ; 
                     __context__.SourceCodeLine = 595;
-                    FN_LOG_MISSING_BALLAST (  __context__ , (ushort)( IINDEX )) ; 
+                    FN_LOG_MISSING_BALLAST (  __context__ , (ushort)( (IINDEX - 1) )) ; 
                     __context__.SourceCodeLine = 597;
                     Print( "Initial Testing Underway : Ballast Missing : Address: {0:d}\r\n", (short)(IINDEX - 1)) ; 
                     } 
@@ -1572,7 +1572,7 @@ namespace UserModule_DRAMERIX
     /// <summary>
     /// First picks, in order, in progress, then pending, then failed. The pass checks after that
     /// run regardless and overwrite the choice, so a set pass flag wins even over a test in
-    /// progress. With no pass flag set, TEST_STATUS$ reads "No Test In Progress".
+    /// progress. With no flag set at all, TEST_STATUS$ reads "No Test In Progress".
     /// </summary>
     private void FNTESTSTATUSSTRING ( SplusExecutionContext __context__ ) 
         { 
@@ -1599,6 +1599,12 @@ namespace UserModule_DRAMERIX
                     { 
                     __context__.SourceCodeLine = 701;
                     TEST_STATUS__DOLLAR__  .UpdateValue ( "Recent Test Failed"  ) ; 
+                    } 
+                
+                else if ( !Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( FUNC_TEST_PASS_STS  .Value)  ) || Functions.TestForTrue  ( ( DUR_TEST_PASS_STS  .Value ))))  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 722;
+                    TEST_STATUS__DOLLAR__  .UpdateValue ( "No Test In Progress"  ) ; 
                     } 
                 
                 }
@@ -1637,12 +1643,6 @@ namespace UserModule_DRAMERIX
                 
                 }
             
-            } 
-        
-        else 
-            { 
-            __context__.SourceCodeLine = 722;
-            TEST_STATUS__DOLLAR__  .UpdateValue ( "No Test In Progress"  ) ; 
             } 
         
         
@@ -1900,6 +1900,7 @@ namespace UserModule_DRAMERIX
         // Rebuilt from the output signals. When GILOCALREQUIRED is 0 they were not touched above
         // and still hold the last detail page's values.
         FNTESTSTATUSSTRING (  __context__  ) ; 
+        FNBATTERYSTATUSSTRING (  __context__  ) ; 
         
         }
         
@@ -1934,8 +1935,7 @@ namespace UserModule_DRAMERIX
         
         __context__.SourceCodeLine = 922;
         // In the detail chain this runs on the 253 answer, before the 252 answer refreshes the two
-        // battery failure outputs. Those two still hold the previous reading when this text is
-        // built.
+        // battery failure outputs; FNPROCESSFAIL_STS builds the text again then.
         FNBATTERYSTATUSSTRING (  __context__  ) ; 
         
         }
@@ -2420,10 +2420,10 @@ namespace UserModule_DRAMERIX
             if ( Functions.TestForTrue  ( ( MISSING_BALLAST[ ADDRESS_B1 ] . Value)  ) ) 
                 { 
                 __context__.SourceCodeLine = 1196;
-                // The missing line takes the 1-based index; the other calls take the 0-based address.
+                // Error and log calls take the 0-based address.
                 FNSENDERROR (  __context__ , (ushort)( (ADDRESS_B1 - 1) ), (ushort)( 3 )) ; 
                 __context__.SourceCodeLine = 1197;
-                FN_LOG_MISSING_BALLAST (  __context__ , (ushort)( ADDRESS_B1 )) ; 
+                FN_LOG_MISSING_BALLAST (  __context__ , (ushort)( (ADDRESS_B1 - 1) )) ; 
                 } 
             
             else 

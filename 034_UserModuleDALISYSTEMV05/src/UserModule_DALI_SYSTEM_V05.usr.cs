@@ -486,7 +486,8 @@ namespace UserModule_DALI_SYSTEM_V05
             }
             
         /// <summary>
-        /// Returns 1 as soon as one of the 16 group flags is off.
+        /// Returns 1 as soon as one of the 16 group flags is off for a group with ballasts in the
+        /// current universe.
         /// </summary>
         private ushort FGROUPFILTERAPPLIED ( SplusExecutionContext __context__ ) 
             { 
@@ -500,7 +501,7 @@ namespace UserModule_DALI_SYSTEM_V05
             for ( I = (ushort)( 1 ) ; (__FN_FORSTEP_VAL__1 > 0)  ? ( I  <= __FN_FOREND_VAL__1 ) : ( I  >= __FN_FOREND_VAL__1 ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                 { 
                 __context__.SourceCodeLine = 367;
-                if ( Functions.TestForTrue  ( ( Functions.Not( GIGROUPFILTER[ I ] ))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.Not( GIGROUPFILTER[ I ] ))  ) && DUNIVERSES[ GICURRENTDALIUNIVERSE ].DGROUPS[ I ].CHANNELCOUNT > 0 ) 
                     { 
                     __context__.SourceCodeLine = 369;
                     IRESULT = (ushort) ( (IRESULT + 1) ) ; 
@@ -676,7 +677,7 @@ namespace UserModule_DALI_SYSTEM_V05
                 }
             
             __context__.SourceCodeLine = 479;
-            // "Some..." appears when one of the group flags is off, and "All" otherwise.
+            // "Some..." appears when one of the used groups' flags is off, and "All" otherwise.
             if ( Functions.TestForTrue  ( ( FGROUPFILTERAPPLIED( __context__ ))  ) ) 
                 {
                 __context__.SourceCodeLine = 479;
