@@ -75,6 +75,36 @@ namespace Tests
         }
 
         [Fact]
+        public void SchedulerKeepsTheOffsetOfASunEventSavedThroughTheEditorAndFiresOnItAfterARestart()
+        {
+            HostRun.NewRoot();
+            // Zone 3: 0:40 after a 6:50 sunrise on Mondays; zone 4: 1:30 before an 18:10 sunset.
+            string[] o = HostRun.Run(SchedulerWiredToEditor.Concat(new[]
+            {
+                "clock 2026-03-02 06:00:00", "start", "analog sch.SUNRISE_TIME_HOUR 6", "analog sch.SUNRISE_TIME_MIN 50",
+                "analog sch.SUNSET_TIME_HOUR 18", "analog sch.SUNSET_TIME_MIN 10",
+                "pulse ed.EDIT_ZONE_BUT[3]", "pulse ed.EDIT_SCHEDULE_SUNRISE_BUT", "pulse ed.EDIT_SCHEDULE_AFTER_BUT",
+            }).Concat(Enumerable.Repeat("pulse ed.EDIT_SCHEDULE_MINUTE_PLUS_BUT", 4)).Concat(new[]
+            {
+                "pulse ed.EDIT_SCHEDULE_MON_BUT", "pulse ed.EDIT_ZONE_CLOSE_BUT", "push sch.ZONE_ACTIVE_BUT[3]",
+                "pulse ed.EDIT_ZONE_BUT[4]", "pulse ed.EDIT_SCHEDULE_SUNSET_BUT", "pulse ed.EDIT_SCHEDULE_HOUR_PLUS_BUT",
+            }).Concat(Enumerable.Repeat("pulse ed.EDIT_SCHEDULE_MINUTE_PLUS_BUT", 3)).Concat(new[] { "pulse ed.EDIT_ZONE_CLOSE_BUT" }).ToArray());
+            Assert.Contains("sch.ZONE_TIME[3] = 0:40 AFTER SUNRISE", o);
+            Assert.Equal(new[] { "Time today : 4:40 PM", "Time today : 4:40 PM" },
+                o.Where(l => l.StartsWith("sch.ZONE_TIME_ADJUSTED[4] = ")).Select(l => l.Substring(28)));
+
+            // Restarted at 7:29:55 on that Monday; then the offset is edited to 0:50 and the event opened again.
+            o = HostRun.Run(SchedulerWiredToEditor.Concat(new[]
+            {
+                "clock 2026-03-02 07:29:55", "start", "sleep 11", "pulse ed.EDIT_ZONE_BUT[3]",
+                "pulse ed.EDIT_SCHEDULE_MINUTE_PLUS_BUT", "pulse ed.EDIT_ZONE_CLOSE_BUT", "pulse ed.EDIT_ZONE_BUT[3]",
+            }).ToArray());
+            Assert.Equal(new[] { "sch.ZONE_TRIGGER_FB[3] = 1", "sch.ZONE_TRIGGER_FB[3] = 0" }, o.Where(l => l.StartsWith("sch.ZONE_TRIGGER_FB")));
+            Assert.Equal("sch.EVENT_TIME_FB[3] = 50", o.Last(l => l.StartsWith("sch.EVENT_TIME_FB[3]")));
+            Assert.Equal("ed.EDIT_SCHEDULE_TIME = 0:50 AFTER SUNRISE", o.Last(l => l.StartsWith("ed.EDIT_SCHEDULE_TIME")));
+        }
+
+        [Fact]
         public void SchedulerFiresSunsetZonesOnTheAdjustedMinuteAndOnlyActiveZonesOnTheirDays()
         {
             HostRun.NewRoot();

@@ -276,11 +276,10 @@ namespace UserModule_MEGASCHEDULER_ASTRO
                     if ( Functions.TestForTrue  ( _SplusNVRAM.EVENTOFFSET[ I ] ) ) 
                         { 
                         __context__.SourceCodeLine = 307;
-                        // The offset added to or taken from sunset is read live from the
-                        // EVENT_TIME_REQ input, not from the stored EVENTTIME. For example, sunset
-                        // at 1185 with an input of 30 and a nonzero EVENTOFFSET gives 1215
-                        // (20:15).
-                        _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNSET + EVENT_TIME_REQ[ I ] .UshortValue) ) ; 
+                        // The offset added to or taken from sunset is the stored EVENTTIME. For
+                        // example, sunset at 1185 with an EVENTTIME of 30 and a nonzero
+                        // EVENTOFFSET gives 1215 (20:15).
+                        _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNSET + _SplusNVRAM.EVENTTIME[ I ]) ) ; 
                         } 
                     
                     else 
@@ -289,7 +288,7 @@ namespace UserModule_MEGASCHEDULER_ASTRO
                         // This is unsigned 16-bit arithmetic. If the offset is larger than the
                         // sunset minute, the result wraps to a value above 1439. That value never
                         // equals a minute of day, so the zone cannot fire on it.
-                        _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNSET - EVENT_TIME_REQ[ I ] .UshortValue) ) ; 
+                        _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNSET - _SplusNVRAM.EVENTTIME[ I ]) ) ; 
                         } 
                     
                     } 
@@ -303,13 +302,13 @@ namespace UserModule_MEGASCHEDULER_ASTRO
                         if ( Functions.TestForTrue  ( _SplusNVRAM.EVENTOFFSET[ I ] ) ) 
                             { 
                             __context__.SourceCodeLine = 321;
-                            _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNRISE + EVENT_TIME_REQ[ I ] .UshortValue) ) ; 
+                            _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNRISE + _SplusNVRAM.EVENTTIME[ I ]) ) ; 
                             } 
                         
                         else 
                             { 
                             __context__.SourceCodeLine = 325;
-                            _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNRISE - EVENT_TIME_REQ[ I ] .UshortValue) ) ; 
+                            _SplusNVRAM.EVENTTIMEADJUSTED [ I] = (ushort) ( (_SplusNVRAM.SUNRISE - _SplusNVRAM.EVENTTIME[ I ]) ) ; 
                             } 
                         
                         } 
@@ -337,8 +336,7 @@ namespace UserModule_MEGASCHEDULER_ASTRO
             __context__.SourceCodeLine = 346;
             HOUR = (ushort) ( Functions.GetHourNum() ) ; 
             __context__.SourceCodeLine = 348;
-            // Refreshing the sun-relative times on every tick also picks up changes to
-            // EVENT_TIME_REQ that arrived while the zone was not a sun type.
+            // Refreshing the sun-relative times on every tick also picks up a new day's sun times.
             FNUPDATEASTRO (  __context__  ) ; 
             __context__.SourceCodeLine = 351;
             // Runs the schedule check at most once per clock minute, even if a wait fires twice in
@@ -467,19 +465,13 @@ namespace UserModule_MEGASCHEDULER_ASTRO
                 // directly on the NVRAM arrays, which are sized 31.
                 I = (ushort)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 415;
-                // For sun-relative zones, a new time request only recalculates the adjusted times
-                // of every zone and leaves EVENTTIME unchanged. For other types, the request is
-                // stored as the clock minute.
+                // The request is stored for every type: the clock minute, or for sun-relative
+                // zones the offset, from which the adjusted times of every zone are recalculated.
+                _SplusNVRAM.EVENTTIME [ I] = (ushort) ( EVENT_TIME_REQ[ I ] .UshortValue ) ; 
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue ( Functions.BoolToInt( _SplusNVRAM.EVENTTYPE[ I] == 3 )) || Functions.TestForTrue( Functions.BoolToInt( _SplusNVRAM.EVENTTYPE[ I] == 4 )) )) ) ) ) 
                     { 
                     __context__.SourceCodeLine = 417;
                     FNUPDATEASTRO (  __context__  ) ; 
-                    } 
-                
-                else 
-                    { 
-                    __context__.SourceCodeLine = 421;
-                    _SplusNVRAM.EVENTTIME [ I] = (ushort) ( EVENT_TIME_REQ[ I ] .UshortValue ) ; 
                     } 
                 
                 __context__.SourceCodeLine = 423;
@@ -531,9 +523,9 @@ object EVENT_TYPE_REQ_OnChange_6(Object __EventInfo__)
         __context__.SourceCodeLine = 439;
         I = (ushort)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 441;
-        // Changing the type does not recalculate EVENTTIMEADJUSTED. A zone switched to a sun type
-        // uses its adjusted value from the last FNUPDATEASTRO run, and the next tick refreshes it.
+        // A zone switched to a sun type gets its adjusted time before it is shown.
         _SplusNVRAM.EVENTTYPE [ I] = (ushort) ( EVENT_TYPE_REQ[ I ] .UshortValue ) ; 
+        FNUPDATEASTRO (  __context__  ) ; 
         __context__.SourceCodeLine = 442;
         FNZONETIMETYPEFEEDBACK (  __context__ , I ) ; 
         __context__.SourceCodeLine = 443;
@@ -560,6 +552,7 @@ object EVENT_OFFSET_REQ_OnChange_7(Object __EventInfo__)
         I = (ushort)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 452;
         _SplusNVRAM.EVENTOFFSET [ I] = (ushort) ( EVENT_OFFSET_REQ[ I ] .UshortValue ) ; 
+        FNUPDATEASTRO (  __context__  ) ; 
         __context__.SourceCodeLine = 453;
         FNZONEOFFSETFEEDBACK (  __context__ , I ) ; 
         __context__.SourceCodeLine = 454;
