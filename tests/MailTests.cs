@@ -41,7 +41,7 @@ namespace Tests
             {
                 string[] o = HostRun.Run("clock 2026-03-02 08:00:00", "create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "set t.SUBJECT Test mail", "set t.BODY It works",
                     "start", "send t.TEST_SENDTO ops@site.test", "push t.SENDTEST");
-                Assert.Equal(new[] { "t.EMAIL_TEST_SUCCESS_MSG = 1", "t.EMAIL_TEST_SUCCESS_MSG = 0" }, o);
+                Assert.Equal(new[] { "t.ERROR_MSG = msg sent", "t.EMAIL_TEST_SUCCESS_MSG = 1", "t.EMAIL_TEST_SUCCESS_MSG = 0" }, o);
                 SmtpMessage m = smtp.ReceivedEmail.Single();
                 Assert.Equal("controller@site.test", m.FromAddress.Address);
                 Assert.Equal("ops@site.test", m.ToAddresses.Single().Address);
@@ -51,13 +51,13 @@ namespace Tests
         }
 
         [Fact]
-        public void MailSenderSplitsToAndCcAndAttachesTheFile()
+        public void MailSenderSplitsAListIntoToAndCcAndAttachesTheFile()
         {
             string root;
             using (SimpleSmtpServer smtp = Smtp(out root))
             {
                 File.WriteAllText(Path.Combine(root, "NVRAM", "log.csv"), "a;1\r\nb;2\r\n");
-                string[] o = HostRun.Run("create SENDMAIL_MAIL_STATIC_V1_0 s", "start", "send s.SENDCC ops@site.test;boss@site.test,it@site.test",
+                string[] o = HostRun.Run("create SENDMAIL_MAIL_STATIC_V1_0 s", "start", "send s.SENDCC ops@site.test;boss@site.test;it@site.test",
                     "send s.SUBJECT Report", "send s.BODY See attached", "send s.ATTACHMENT \\NVRAM\\log.csv", "push s.ATTACHMENTTRUE", "push s.SEND");
                 Assert.Equal(new[] { "s.ERROR_MSG = msg sent" }, o);
                 SmtpMessage m = smtp.ReceivedEmail.Single();
@@ -69,7 +69,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ComposerFillsFromARequestEditsThroughTheKeyboardAndSends()
+        public void ComposerFillsFromARequestEditsThroughTheKeyboardAndSendsWithAndWithoutAFile()
         {
             string root;
             using (SimpleSmtpServer smtp = Smtp(out root))
@@ -77,8 +77,9 @@ namespace Tests
                 File.WriteAllText(Path.Combine(root, "NVRAM", "preset.txt"), "scene 1");
                 string[] o = HostRun.Run("clock 2026-03-02 08:00:00", "create CUSTOM_EMAIL_DRIVER_V01 m", "start",
                     "send m.EMAIL_BUS_IN$ @MAIL:ops@site.test;boss@site.test:SUBJECT:Hi:BODY:Hello:ATTACH:\\NVRAM\\preset.txt:",
-                    "push m.EMAIL_SUBJECT_EDIT_BTN", "send m.KEYBOARD_BUS_IN$ <40-New - subject>", "push m.SENDBTNPRESS",
-                    "send m.EMAIL_BUS_IN$ @MAIL:x@site.test:SUBJECT:a:BODY:b:ATTACH::", "push m.CANCELBTNPRESS");
+                    "push m.EMAIL_SUBJECT_EDIT_BTN", "send m.KEYBOARD_BUS_IN$ <40-New - subject>", "pulse m.SENDBTNPRESS",
+                    "send m.EMAIL_BUS_IN$ @MAIL:x@site.test:SUBJECT:a:BODY:b:ATTACH::", "pulse m.SENDBTNPRESS",
+                    "send m.EMAIL_BUS_IN$ @MAIL:y@site.test:SUBJECT:c:BODY:d:ATTACH::", "push m.CANCELBTNPRESS");
                 Assert.Equal(new[] {
                     "m.EMAIL_LIST$ = ops@site.test;boss@site.test", "m.EMAIL_SUBJECT$ = Hi", "m.EMAIL_BODY$ = Hello",
                     "m.EMAIL_ATTACH$ = \\NVRAM\\preset.txt", "m.SENDBTN_EN = 1", "m.EMAIL_PAGE_SHOW = 1",
@@ -88,12 +89,16 @@ namespace Tests
                     "m.EMAIL_STATUS_STRING$ = ", "m.EMAILSENDING_SHOW = 1", "m.EMAIL_STATUS_STRING$ = Email Sent Succesfully!",
                     "m.EMAILSENDING_SHOW = 0", "m.EMAIL_PAGE_SHOW = 0",
                     "m.EMAIL_LIST$ = x@site.test", "m.EMAIL_SUBJECT$ = a", "m.EMAIL_BODY$ = b", "m.EMAIL_ATTACH$ = ", "m.EMAIL_PAGE_SHOW = 1",
+                    "m.EMAIL_STATUS_STRING$ = ", "m.EMAILSENDING_SHOW = 1", "m.EMAIL_STATUS_STRING$ = Email Sent Succesfully!",
+                    "m.EMAILSENDING_SHOW = 0", "m.EMAIL_PAGE_SHOW = 0",
+                    "m.EMAIL_LIST$ = y@site.test", "m.EMAIL_SUBJECT$ = c", "m.EMAIL_BODY$ = d", "m.EMAIL_ATTACH$ = ", "m.EMAIL_PAGE_SHOW = 1",
                     "m.EMAIL_PAGE_SHOW = 0" }, o);
-                SmtpMessage m = smtp.ReceivedEmail.Single();
+                Assert.Equal(new[] { "New - subject", "a" }, smtp.ReceivedEmail.Select(r => r.Subject).OrderByDescending(t => t.Length));
+                SmtpMessage m = smtp.ReceivedEmail.Single(r => r.Subject != "a");
                 Assert.Equal("ops@site.test", m.ToAddresses.Single().Address);
                 Assert.Equal("boss@site.test", m.CcAddresses.Single().Address);
-                Assert.Equal("New - subject", m.Subject);
                 Assert.Equal("scene 1", Attached(m, "preset.txt"));
+                Assert.Equal("x@site.test", smtp.ReceivedEmail.Single(r => r.Subject == "a").ToAddresses.Single().Address);
             }
         }
 
@@ -148,9 +153,10 @@ namespace Tests
             Services("127.0.0.1:" + port);
             string[] o = HostRun.Run("clock 2026-03-02 08:00:00", "create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "create SENDMAIL_MAIL_STATIC_V1_0 s", "start",
                 "send t.TEST_SENDTO ops@site.test", "push t.SENDTEST", "send s.SENDCC ops@site.test", "push s.SEND");
-            Assert.Equal(new[] { "t.EMAIL_TEST_FAIL_MSG = 1", "t.EMAIL_TEST_FAIL_MSG = 0" }, o.Take(2));
-            Assert.StartsWith("s.ERROR_MSG = Failure sending mail.", o[2]);
-            Assert.Equal(3, o.Length);
+            Assert.StartsWith("t.ERROR_MSG = Failure sending mail.", o[0]);
+            Assert.Equal(new[] { "t.EMAIL_TEST_FAIL_MSG = 1", "t.EMAIL_TEST_FAIL_MSG = 0" }, o.Skip(1).Take(2));
+            Assert.StartsWith("s.ERROR_MSG = Failure sending mail.", o[3]);
+            Assert.Equal(4, o.Length);
         }
     }
 }

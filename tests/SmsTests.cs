@@ -66,6 +66,7 @@ namespace Tests
                 string[] o = HostRun.Run(Module + "sms", "set sms.SENDFROM Office", "start", "send sms.SERVER " + srv.Url,
                     "send sms.USER user", "send sms.PASSWORD pass", "send sms.SENDTO +4712345678", "send sms.BODY Hello there", "pulse sms.SEND");
                 Assert.Contains("RESULT:200", o);
+                Assert.Equal("sms.ERROR_MSG = Request completed successfully.", o.Last());
                 string[] r = Assert.Single(srv.Requests);
                 Assert.Equal(new[] { "POST /v3/sms/send", "application/json", "Basic dXNlcjpwYXNz",
                     "{\"messages\":[{\"source\":\"CrestronModule\",\"from\":\"Office\",\"body\":\"Hello there\",\"to\":\"+4712345678\",\"schedule\":0,\"custom_string\":\"\",\"list_id\":null}]}" }, r);
@@ -73,15 +74,16 @@ namespace Tests
         }
 
         [Fact]
-        public void SendManyPostsOneMessagePerNumberInOneRequest()
+        public void SendManyPostsOneMessagePerNumberInOneRequestAndShowsARefusal()
         {
-            using (var srv = new SmsServer(200))
+            using (var srv = new SmsServer(401))
             {
-                HostRun.Run(Module + "sms", "set sms.SENDFROM Office", "start", "send sms.SERVER " + srv.Url,
+                string[] o = HostRun.Run(Module + "sms", "set sms.SENDFROM Office", "start", "send sms.SERVER " + srv.Url,
                     "send sms.USER user", "send sms.PASSWORD pass", "send sms.SENDCC +111;+222", "send sms.BODY Hi", "pulse sms.SENDMANY");
                 string[] r = Assert.Single(srv.Requests);
                 Assert.Equal("{\"messages\":[{\"source\":\"CrestronModule\",\"from\":\"Office\",\"body\":\"Hi\",\"to\":\"+111\",\"schedule\":0,\"custom_string\":\"\",\"list_id\":null}," +
                     "{\"source\":\"CrestronModule\",\"from\":\"Office\",\"body\":\"Hi\",\"to\":\"+222\",\"schedule\":0,\"custom_string\":\"\",\"list_id\":null}]}", r[3]);
+                Assert.Equal("sms.ERROR_MSG = Authorisation Failed", o.Last());
             }
         }
 

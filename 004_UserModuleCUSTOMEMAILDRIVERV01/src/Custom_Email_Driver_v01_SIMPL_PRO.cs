@@ -52,7 +52,6 @@ namespace UserModule_CUSTOM_EMAIL_DRIVER_V01
         Crestron.Logos.SplusObjects.StringOutput EMAIL_STATUS_STRING__DOLLAR__;
         ushort GIEMAILMODIFIED = 0;
         ushort GIEDITTYPE = 0;
-        ushort ATTACHMENTTRUE = 0;
         CrestronString EMAIL_LIST;
         CrestronString EMAIL_SUBJECT;
         CrestronString EMAIL_BODY;
@@ -367,7 +366,9 @@ private void FNSENDMAIL (  SplusExecutionContext __context__ )
     __context__.SourceCodeLine = 239;
     email . LC_Mail . subject = EMAIL_SUBJECT .ToString() ; 
     __context__.SourceCodeLine = 240;
-    if ( Functions.TestForTrue  ( ( ATTACHMENTTRUE)  ) ) 
+    // The file is attached when the attachment field holds a name as the mail is sent, whether
+    // it came with the request or was typed on the keyboard.
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( EMAIL_ATTACH ) > 0 ))  ) ) 
         { 
         __context__.SourceCodeLine = 242;
         email . LC_Mail . attachmentnum = (ushort) ( 1 ) ; 
@@ -475,15 +476,6 @@ private void FNSETEMAIL (  SplusExecutionContext __context__, CrestronString SRE
         // The attachment name is also read up to a following ':'. If no ':' follows, Find returns
         // 0 and the length passed to Left becomes -1.
         EMAIL_ATTACH  .UpdateValue ( Functions.Left( SREQUEST ,  (int)( (FNFINDNEXTDIVIDER (  __context__ , SREQUEST ) - 1) ) )  ) ; 
-        __context__.SourceCodeLine = 305;
-        // ATTACHMENTTRUE is only ever set to 1, here, when the request carries a non-empty name.
-        // Keyboard edits to the attachment field do not change it.
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( EMAIL_ATTACH ) > 0 ))  ) ) 
-            { 
-            __context__.SourceCodeLine = 307;
-            ATTACHMENTTRUE = (ushort) ( 1 ) ; 
-            } 
-        
         __context__.SourceCodeLine = 309;
         ((Crestron.Logos.SplusObjects.CrestronString)EMAIL_ATTACH__DOLLAR__  ) . UpdateValue ( EMAIL_ATTACH  ) ; 
         } 

@@ -58,6 +58,7 @@ namespace UserModule_SENDTESTMAIL_MAIL_STATIC_V1_0
                 // where it occurred.
                 __context__.SourceCodeLine = 87;
                 LVSERROR  .UpdateValue ( email . LC_Mail . errmsg  ) ; 
+                ERROR_MSG  .UpdateValue ( LVSERROR  ) ; 
                 __context__.SourceCodeLine = 89;
                 // Success is judged only by the mail library's result text matching "msg sent"
                 // exactly. Any other text, including an empty one, pulses the failure output

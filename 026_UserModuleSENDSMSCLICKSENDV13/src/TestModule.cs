@@ -152,6 +152,7 @@ namespace UserModule_SENDSMSCLICKSEND__V1_3
             
             __context__.SourceCodeLine = 149;
             ERR_STATUS  .UpdateValue ( SEND_SMS (  __context__  )  ) ; 
+            ERROR_MSG  .UpdateValue ( ERR_STATUS  ) ; 
             
             }
             
@@ -184,6 +185,7 @@ namespace UserModule_SENDSMSCLICKSEND__V1_3
             
             __context__.SourceCodeLine = 158;
             ERR_STATUS  .UpdateValue ( MULTIPLE_SMS (  __context__  )  ) ; 
+            ERROR_MSG  .UpdateValue ( ERR_STATUS  ) ; 
             
             }
             
@@ -214,6 +216,7 @@ namespace UserModule_SENDSMSCLICKSEND__V1_3
             
             __context__.SourceCodeLine = 167;
             ERR_STATUS  .UpdateValue ( SEND_TEST_SMS (  __context__  )  ) ; 
+            ERROR_MSG  .UpdateValue ( ERR_STATUS  ) ; 
             __context__.SourceCodeLine = 171;
             // Success needs an exact match with this reply text; any other wording, case, trailing
             // text or an empty reply takes the failure branch.

@@ -36,10 +36,11 @@ namespace email
                 string server = Attribute(service, "server"), username = Attribute(service, "username");
                 int colon = server.LastIndexOf(':');
                 using (SmtpClient client = colon < 0 ? new SmtpClient(server) : new SmtpClient(server.Substring(0, colon), int.Parse(server.Substring(colon + 1))))
-                using (MailMessage msg = new MailMessage(Attribute(service, "email"), sendTo, subject, body))
+                // Addresses in a list are split at ';' (as the modules join them) as well as ','.
+                using (MailMessage msg = new MailMessage(Attribute(service, "email"), sendTo.Replace(';', ','), subject, body))
                 {
                     if (username.Length > 0) client.Credentials = new NetworkCredential(username, Attribute(service, "password"));
-                    if (sendCC.Length > 0) msg.CC.Add(sendCC);
+                    if (sendCC.Length > 0) msg.CC.Add(sendCC.Replace(';', ','));
                     if (attachmentnum == 1)
                         msg.Attachments.Add(new Attachment(new FileStream(attachment, FileMode.Open), System.IO.Path.GetFileName(attachment.Replace('\\', '/'))));
                     client.Send(msg);
