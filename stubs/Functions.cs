@@ -30,12 +30,12 @@ namespace Crestron.Logos.SplusLibrary
             if (start > t.Length) return "";
             return t.Substring(start - 1, Math.Max(0, Math.Min(n, t.Length - start + 1)));
         }
-        /// <summary>1-based position of what in s from start on, or 0.</summary>
+        /// <summary>1-based position of what in s from start on, or 0; an empty what is found nowhere.</summary>
         public static int Find(CrestronString what, CrestronString s, int start)
         {
             string t = s.ToString();
             if (start < 1) start = 1;
-            if (start > t.Length) return 0;
+            if (start > t.Length || what.Length == 0) return 0;
             return t.IndexOf(what.ToString(), start - 1, StringComparison.Ordinal) + 1;
         }
         public static int Find(CrestronString what, CrestronString s) { return Find(what, s, 1); }

@@ -112,14 +112,15 @@ namespace Tests
             Assert.Contains("c.E2_LABEL$ = Cool White", o);
             Assert.Contains("c.E1 = 64", o);
             Assert.Contains("c.PICKER_SHOW_EN = 1", o);
-            Assert.Contains("c.HEX_OUT = #0010000000", o);
+            Assert.Contains("c.HEX_OUT = #FF10004000", o);
             Assert.Contains("c.BLUE = 255", o);
-            Assert.Contains("c.FAVORITE_HEX_STR$[2] = #0010000000", o);
+            Assert.Contains("c.HEX_OUT = #FF10FF4000", o);
+            Assert.Contains("c.FAVORITE_HEX_STR$[2] = #FF10FF4000", o);
             Assert.Single(o, l => l.Contains("colors.xml - wrote"));
             Assert.Contains("c.GLOBAL_COLOUR_OUT$ = #00FF000000", o);
-            Assert.Contains("c.RECENT_HEX_STR$[2] = #0010000000", o);
+            Assert.Contains("c.RECENT_HEX_STR$[2] = #FF10FF4000", o);
             string file = Nvram(root, "colors.xml");
-            Assert.StartsWith("<?xml version=\"1.0\"?>\r\n<favorites>\r\n\t<favorite color=\"#00FF000000\"/>\r\n\t<favorite color=\"#0010000000\"/>\r\n", file);
+            Assert.StartsWith("<?xml version=\"1.0\"?>\r\n<favorites>\r\n\t<favorite color=\"#00FF000000\"/>\r\n\t<favorite color=\"#FF10FF4000\"/>\r\n", file);
             Assert.EndsWith("\t<favorite color=\"\"/>\r\n</favorites>", file);
         }
     }

@@ -90,6 +90,26 @@ namespace Tests
         }
 
         [Fact]
+        public void APresetOfAFullSystemIsRecalledAndArchivedWhole()
+        {
+            root = HostRun.NewRoot();
+            string zones = string.Join(",", Enumerable.Range(0, 8).Select(z => "{ \"id\": \"" + (z + 1) + "\", \"name\": \"Zone " + (z + 1) + "\", \"circuit\": [" +
+                string.Join(",", Enumerable.Range(z * 8 + 1, 8).Select(c => "{ \"id\": \"" + c + "\", \"name\": \"Circuit " + c + "\", \"friendlygrp\": \"Colour\", " +
+                "\"ballasttype\": \"DT6\", \"switched\": \"yes\", \"dimmable\": \"yes\", \"rgb\": \"yes\", \"rgbtype\": \"RGBWW\", \"emergency\": \"no\", " +
+                "\"architectural\": \"no\", \"daliChannelInfo\": [] }")) + "] }"));
+            Directory.CreateDirectory(Path.Combine(root, "NVRAM", "LCEngine"));
+            File.WriteAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"), "{ \"zones\": { \"zone\": [" + zones + "] } }");
+            string[] o = HostRun.Run(new[] { "create TEST_30_NS ui", "start", "pulse ui.INIT" }
+                .Concat(Enumerable.Range(1, 64).Select(i => "analog ui.CIRCUIT_LEVEL_FB[" + i + "] 65535"))
+                .Concat(new[] { "analog ui.PRESET_SAVE_REQ 1", "pulse ui.PRESET_CONFIRM_SAVE_BUT", "analog ui.PRESET_SAVE_REQ 2", "analog ui.PRESET_SAVE_REQ 1",
+                "pulse ui.PRESET_CONFIRM_SAVE_BUT", "analog ui.PRESET_RECALL_REQ 1" }).ToArray());
+            string preset = File.ReadAllText(Path.Combine(root, "NVRAM", "preset1.xml"));
+            Assert.True(preset.Length > 4096);
+            Assert.Equal(preset, File.ReadAllText(Directory.GetFiles(Path.Combine(root, "NVRAM", "ARCHIVE")).Single()));
+            Assert.Equal(64, o.Count(l => l.StartsWith("ui.CIRCUIT_PRESET_LEVEL_REQ[") && l.EndsWith("] = 65535")));
+        }
+
+        [Fact]
         public void EmergencyTesterMapsSweepsQueriesAndLogsTheUniverse()
         {
             string[] chain = { "2", "200", "1", "3", "12", "0" };

@@ -36,6 +36,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ModulesOnOneMasterTakeOnlyTheirOwnGroupsReplies()
+        {
+            string[] o = HostRun.Run("create PHAROS_MASTER_V01 m", "create PHAROS_MODULE_V02 q", "create PHAROS_MODULE_V02 w", "create PHAROS_MODULE_V02 v",
+                "set q.RGBGROUPSTART g1", "set q.RGBTYPE RGB", "set w.RGBGROUPSTART g2", "set w.E1_GROUPSTART g2a", "set w.RGBTYPE RGBW",
+                "set v.RGBGROUPSTART g3", "set v.E1_GROUPSTART g3a", "set v.E2_GROUPSTART g3b", "set v.RGBTYPE RGBWW",
+                "wire m.TO_MODULES$ q.FROM_MASTER$", "wire m.TO_MODULES$ w.FROM_MASTER$", "wire m.TO_MODULES$ v.FROM_MASTER$", "start",
+                "send m.PHAROS_RX$ intrgb,g2a,I40\\r", "send m.PHAROS_RX$ grouprgb,g1,#654321\\r", "send m.PHAROS_RX$ intrgb,g3b,IC8\\r");
+            Assert.Equal(new[] { "w.HEX_OUT$ = #40", "q.HEX_OUT$ = #654321", "v.HEX_OUT$ = #C8" }, o.Where(l => l.Contains(".HEX_OUT$")));
+        }
+
+        [Fact]
         public void ColourGroupPollAsksAgainAfterTheMinuteAndEndsWhenReleased()
         {
             string[] o = Run("PHAROS_MODULE_V02", "set x.RGBGROUPSTART g3", "set x.RGBTYPE RGB", "start",

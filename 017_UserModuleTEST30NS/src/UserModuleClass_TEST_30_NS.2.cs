@@ -145,7 +145,7 @@ private void FSAVEARCHIVE (  SplusExecutionContext __context__, ushort IPRESET )
     CrestronString sFILECHUNK;
     CrestronString sFILENAME;
     CrestronString sARCHIVENAME;
-    sFILECHUNK  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4096, this );
+    sFILECHUNK  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 8192, this );
     sFILENAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
     sARCHIVENAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
     
@@ -260,7 +260,7 @@ private void FRECALLARCHIVE (  SplusExecutionContext __context__, ushort IARCHIV
     CrestronString sFILENAME;
     CrestronString [] xCIRCUITS;
     CrestronString sRGB;
-    sFILECHUNK  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4096, this );
+    sFILECHUNK  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 8192, this );
     sFILENAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
     sRGB  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 16, this );
     // 129 slots are allocated. The loops below read slots 1 to NUMCIRCUITS, and slot 0 is never
@@ -386,7 +386,7 @@ private void FRECALLPRESET (  SplusExecutionContext __context__, ushort IPRESET 
     CrestronString sFILENAME;
     CrestronString [] xCIRCUITS;
     CrestronString sRGB;
-    sFILECHUNK  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4096, this );
+    sFILECHUNK  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 8192, this );
     sFILENAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
     sRGB  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 16, this );
     xCIRCUITS = new CrestronString[ 129 ];

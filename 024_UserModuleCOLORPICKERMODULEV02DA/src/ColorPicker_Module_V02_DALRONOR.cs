@@ -273,8 +273,7 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
             
         /// <summary>
         /// A non-zero flag returns SHEX exactly as last received. Zero rebuilds the hex from the
-        /// five analog inputs, not from the RED to E2 outputs, so values entered only as text do
-        /// not appear in the rebuilt hex.
+        /// RED to E2 outputs, which the sliders and the typed values both set.
         /// </summary>
         CrestronString FGETHEXTEXT ( SplusExecutionContext __context__, ushort IUSESTORED )
             { 
@@ -287,7 +286,7 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
                 }
             
             __context__.SourceCodeLine = 190;
-            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( RED_IN  .UshortValue ), (ushort)( GREEN_IN  .UshortValue ), (ushort)( BLUE_IN  .UshortValue ), (ushort)( E1_IN  .UshortValue ), (ushort)( E2_IN  .UshortValue ))  ; 
+            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( RED  .Value ), (ushort)( GREEN  .Value ), (ushort)( BLUE  .Value ), (ushort)( E1  .Value ), (ushort)( E2  .Value ))  ; 
             
             }
             
@@ -552,8 +551,8 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
                 }
             
             __context__.SourceCodeLine = 335;
-            // Built from the analog slider inputs, not from the RED to E2 outputs.
-            GSRECENTS [ GIRECENTS]  .UpdateValue ( UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( RED_IN  .UshortValue ), (ushort)( GREEN_IN  .UshortValue ), (ushort)( BLUE_IN  .UshortValue ), (ushort)( E1_IN  .UshortValue ), (ushort)( E2_IN  .UshortValue ))  ) ; 
+            // Built from the RED to E2 outputs.
+            GSRECENTS [ GIRECENTS]  .UpdateValue ( UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( RED  .Value ), (ushort)( GREEN  .Value ), (ushort)( BLUE  .Value ), (ushort)( E1  .Value ), (ushort)( E2  .Value ))  ) ; 
             __context__.SourceCodeLine = 336;
             GIRECENTS = (ushort) ( (GIRECENTS + 1) ) ; 
             
@@ -624,8 +623,8 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
             
         /// <summary>
         /// Copies only the three RGB analog inputs to the outputs; E1 and E2 are left as they are.
-        /// The hex is rebuilt after each channel, so HEX_OUT ends up reflecting all five analog
-        /// inputs. The recent list is not touched.
+        /// The hex is rebuilt after each channel, so HEX_OUT ends up reflecting all five channel
+        /// outputs. The recent list is not touched.
         /// </summary>
         void FUPDATERGBCOLORSFROMTPVALUES ( SplusExecutionContext __context__ )
             { 
@@ -862,7 +861,7 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
             SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                // Hides the picker, saves the colour on the analog inputs into the recents ring,
+                // Hides the picker, saves the colour on the channel outputs into the recents ring,
                 // then writes the favourites file only if a favourite changed since the last
                 // write.
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
