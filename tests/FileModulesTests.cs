@@ -122,6 +122,12 @@ namespace Tests
             string file = Nvram(root, "colors.xml");
             Assert.StartsWith("<?xml version=\"1.0\"?>\r\n<favorites>\r\n\t<favorite color=\"#00FF000000\"/>\r\n\t<favorite color=\"#FF10FF4000\"/>\r\n", file);
             Assert.EndsWith("\t<favorite color=\"\"/>\r\n</favorites>", file);
+
+            o = HostRun.Run("create COLORPICKER_MODULE_V02_DALRONOR c", "start", "pulse c.INIT", "send c.PICKER_TYPE_REQ RGBWW",
+                "send c.PICKER_REQ #FF80004020", "pulse c.RGBRESTRICT_BUT", "send c.GREEN_IN_$ 200", "send c.RED_IN_$ 16",
+                "send c.E1_IN_$ 50", "send c.E2_IN_$ 60");
+            Assert.Equal(new[] { "c.HEX_OUT = #FF80004020", "c.HEX_OUT = #FFC8000000", "c.HEX_OUT = #10C8000000", "c.HEX_OUT = #0000003200",
+                "c.HEX_OUT = #000000003C" }, o.Where(l => l.StartsWith("c.HEX_OUT")));
         }
     }
 }

@@ -201,7 +201,8 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
             
         /// <summary>
         /// Restricted mode for the RGB channels: both white outputs are forced to 0 and the
-        /// returned hex is built from the red, green and blue analog inputs with both whites as 0.
+        /// returned hex is built from the red, green and blue outputs, which the sliders and the
+        /// typed values both set, with both whites as 0.
         /// The channel text outputs are refreshed after the zeroing so that they show 0 for the
         /// whites.
         /// </summary>
@@ -215,13 +216,13 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
             __context__.SourceCodeLine = 142;
             FNUPDATETEXT (  __context__  ) ; 
             __context__.SourceCodeLine = 144;
-            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( RED_IN  .UshortValue ), (ushort)( GREEN_IN  .UshortValue ), (ushort)( BLUE_IN  .UshortValue ), (ushort)( 0 ), (ushort)( 0 ))  ; 
+            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( RED  .Value ), (ushort)( GREEN  .Value ), (ushort)( BLUE  .Value ), (ushort)( 0 ), (ushort)( 0 ))  ; 
             
             }
             
         /// <summary>
         /// Restricted mode for E1: red, green, blue and E2 outputs are zeroed and the hex carries
-        /// only the E1 analog input. The E1 output itself is left as the caller set it.
+        /// only the E1 output. The E1 output itself is left as the caller set it.
         /// </summary>
         CrestronString FSETRESTRICTEDE1HEXTEXT ( SplusExecutionContext __context__ ) 
             { 
@@ -237,13 +238,13 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
             __context__.SourceCodeLine = 154;
             FNUPDATETEXT (  __context__  ) ; 
             __context__.SourceCodeLine = 156;
-            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( 0 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( E1_IN  .UshortValue ), (ushort)( 0 ))  ; 
+            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( 0 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( E1  .Value ), (ushort)( 0 ))  ; 
             
             }
             
         /// <summary>
         /// Restricted mode for E2: the mirror of the E1 version, zeroing the other four outputs and
-        /// encoding only the E2 analog input.
+        /// encoding only the E2 output.
         /// </summary>
         CrestronString FSETRESTRICTEDE2HEXTEXT ( SplusExecutionContext __context__ ) 
             { 
@@ -259,7 +260,7 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
             __context__.SourceCodeLine = 167;
             FNUPDATETEXT (  __context__  ) ; 
             __context__.SourceCodeLine = 171;
-            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( 0 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( E2_IN  .UshortValue ))  ; 
+            return UserModule_COLOR_FUNCTIONS_V02.UserModuleClass_COLOR_FUNCTIONS_V02.LF_GETHEXSTRING(  __context__ , this, (ushort)( 0 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( E2  .Value ))  ; 
             
             }
             
