@@ -32,6 +32,12 @@ namespace Tests
             Assert.Contains("Notice: Universe List :9.2", o);
             Assert.Contains("Notice: Adding Ballast : 6", o);
             Assert.Equal("ui.CIRCUITS_VISIBLE_ANA = 6", o.Last());
+            // A circuit without a group name, and circuits without an rgb flag, are still built.
+            string json = File.ReadAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"));
+            File.WriteAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"), json.Replace("\"friendlygrp\": \"Feature\", ", "").Replace("\"rgb\": \"no\", ", ""));
+            o = HostRun.Run("create TEST_30_NS ui", "start", "pulse ui.INIT");
+            Assert.Contains("Number of Circuits : 5", o);
+            Assert.Contains("Number of Groups : 4", o);
         }
 
         [Fact]

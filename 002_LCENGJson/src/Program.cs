@@ -657,7 +657,7 @@ namespace LC_ENG_Json
         /// </summary>
         public static int fGetGroupId(string sGroupName)
         {
-            return LightingGroupNames.FindIndex(s => s.Equals(sGroupName));
+            return LightingGroupNames.FindIndex(s => string.Equals(s, sGroupName));
         }
 
         /// <summary>
@@ -1004,11 +1004,11 @@ namespace LC_ENG_Json
         }
         /// <summary>
         /// Returns 1 if the text contains "yes" anywhere, case-sensitive, otherwise 0. A null value
-        /// throws.
+        /// gives 0.
         /// </summary>
         public ushort convertBool(string str)
         {
-            if (str.Contains("yes"))
+            if (str != null && str.Contains("yes"))
             {
                 return (1);
             }
@@ -1029,7 +1029,8 @@ namespace LC_ENG_Json
             // LcZones null.
             LcZones = (Example)LoadJson("NVRAM\\LCEngine\\circuits.json");
             CrestronConsole.PrintLine("Loaded Configuration A ");
-            DumpConfig(LcZones);
+            if (LcZones != null)
+                DumpConfig(LcZones);
 
         }
 
