@@ -31,15 +31,16 @@ namespace Tests
         {
             string root = HostRun.NewRoot();
             HostRun.Seed(root, "009_UserModuleUSERLOGINMODULEV06", "users.xml");
-            string[] o = HostRun.Run("create USER_LOGIN_MODULE_V06 u", "start", "pulse u.INIT",
+            string[] o = HostRun.Run("create USER_LOGIN_MODULE_V06 u", "start", "pulse u.INIT", "analog u.USER_SELECT_REQ 5", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.USER_SELECT_REQ 1", "pulse u.DIGIT_IN[1]", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.USER_SELECT_REQ 0", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[8]", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[10]", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.USER_SELECT_REQ 1", "pulse u.DIGIT_IN[2]", "pulse u.DIGIT_IN[4]", "pulse u.DIGIT_IN[6]", "pulse u.DIGIT_IN[8]", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.ROLE_TOGGLE_ANA[1] 2", "analog u.NOTIFICATION_TOGGLE_ANA[1] 1",
                 "analog u.USER_EDITNAME_REQ 1", "send u.KEYBOARD_BUS_IN$ <32-Al>", "pulse u.LOGOUT", "pulse u.INIT");
             Assert.Contains("u.NOTIFICATIONEMAIL$[1] = alex@example.com", o);
-            Assert.Contains("u.ACCESS_REJECT_REQ = 1", o);
-            Assert.Contains("u.LOGGEDIN_USER_OUT$ = Super Admin", o);
+            // An unused slot with no digits typed is refused like a wrong PIN.
+            Assert.Equal(2, o.Count(l => l == "u.ACCESS_REJECT_REQ = 1"));
+            Assert.Equal("u.LOGGEDIN_USER_OUT$ = Super Admin", o.First(l => l.StartsWith("u.LOGGEDIN_USER_OUT$ = ") && l != "u.LOGGEDIN_USER_OUT$ = --"));
             int login = Array.IndexOf(o, "u.LOGGEDIN_USER_OUT$ = Alexandra");
             Assert.Equal(new[] { "u.LOGGEDIN_USER_ANA = 1", "u.LOGGEDIN_USER_START_PAGE_ANA = 1", "u.LOGGED_IN_REQ = 1" }, o.Skip(login + 1).Take(3));
             Assert.Contains("u.USER_ROLES_STR$[1] = 1110000000", o);

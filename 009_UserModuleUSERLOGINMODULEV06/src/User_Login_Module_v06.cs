@@ -174,7 +174,7 @@ namespace UserModule_USER_LOGIN_MODULE_V06
             { 
             
             __context__.SourceCodeLine = 170;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( GSKEYBUF__DOLLAR__ == USERS[ LOGIN_USER_SELECTED_ANA ].SPIN ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.Length( GSKEYBUF__DOLLAR__ ) > 0) && (GSKEYBUF__DOLLAR__ == USERS[ LOGIN_USER_SELECTED_ANA ].SPIN) ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 172;
                 GSKEYBUF__DOLLAR__  .UpdateValue ( ""  ) ; 
