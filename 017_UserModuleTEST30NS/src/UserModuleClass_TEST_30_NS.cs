@@ -264,9 +264,9 @@ namespace UserModule_TEST_30_NS
                 IFILECOUNT = (short) ( FindFirstShared( LSSEARCHFILENAME ,  ref  LFINFO ) ) ; 
                 __context__.SourceCodeLine = 349;
                 // FindFirstShared and FindNext return 0 while a match is found, so the loop runs
-                // once per file matching the pattern. Each match fills the next ARCHIVES slot,
-                // counting up from 1.
-                while ( Functions.TestForTrue ( Functions.BoolToInt (IFILECOUNT == 0) ) ) 
+                // once per file matching the pattern, for at most 60 files. Each match fills the
+                // next ARCHIVES slot, counting up from 1.
+                while ( Functions.TestForTrue ( Functions.BoolToInt ((IFILECOUNT == 0) && (LI <= 60)) ) ) 
                     { 
                     __context__.SourceCodeLine = 352;
                     ARCHIVES [ LI ] . IEXISTS = (ushort) ( 1 ) ; 
