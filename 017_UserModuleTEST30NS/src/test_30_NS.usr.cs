@@ -492,7 +492,8 @@ namespace UserModule_TEST_30_NS
         /// <summary>
         /// IINDEX is a group index in LightingGroups, not a panel row. Sets iControlsGrouped to 1
         /// and includes every visible member over positions 0 through iNumCircuitsVisible. Each
-        /// member's state is copied to the panel row found by its circuit id.
+        /// member's state is copied to the panel row found by its circuit id, if it has one on
+        /// screen.
         /// </summary>
         void FNINCLUDEALLCIRCUITSINGROUP( SplusExecutionContext __context__, ushort IINDEX )
         {
@@ -532,7 +533,10 @@ namespace UserModule_TEST_30_NS
                     }
                 
                 __context__.SourceCodeLine = 1332;
-                CIRCUIT_INCLUDEDINGROUP_ANA [ GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ]] . Value = (ushort) ( LC_ENG_Json.LC_Engine.Circuits[ ILIGHTINGINDEXLOOKUP ].iIncludeInControlGroup ) ; 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue  ( ( Functions.BoolToInt( (GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ] < 101) ))  ) && Functions.TestForTrue  ( ( Functions.BoolToInt( !(GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ] == 0) ))  )) ))  ) 
+                    {
+                    CIRCUIT_INCLUDEDINGROUP_ANA [ GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ]] . Value = (ushort) ( LC_ENG_Json.LC_Engine.Circuits[ ILIGHTINGINDEXLOOKUP ].iIncludeInControlGroup ) ; 
+                    }
                 __context__.SourceCodeLine = 1323;
                 }
             
@@ -581,7 +585,10 @@ namespace UserModule_TEST_30_NS
                     }
                 
                 __context__.SourceCodeLine = 1358;
-                CIRCUIT_INCLUDEDINGROUP_ANA [ GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ]] . Value = (ushort) ( LC_ENG_Json.LC_Engine.Circuits[ ILIGHTINGINDEXLOOKUP ].iIncludeInControlGroup ) ; 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue  ( ( Functions.BoolToInt( (GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ] < 101) ))  ) && Functions.TestForTrue  ( ( Functions.BoolToInt( !(GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ] == 0) ))  )) ))  ) 
+                    {
+                    CIRCUIT_INCLUDEDINGROUP_ANA [ GICIRCUITIDONSCREENINDEX[ ILIGHTINGLOOKUPINDEX ]] . Value = (ushort) ( LC_ENG_Json.LC_Engine.Circuits[ ILIGHTINGINDEXLOOKUP ].iIncludeInControlGroup ) ; 
+                    }
                 __context__.SourceCodeLine = 1349;
                 }
             
