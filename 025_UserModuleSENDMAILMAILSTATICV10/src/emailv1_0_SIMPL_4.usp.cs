@@ -36,6 +36,9 @@ namespace UserModule_SENDMAIL_MAIL_STATIC_V1_0
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                g_criticalSection.Enter();
+                try
+                {
                 
                 
                 // Find returns 0 when there is no semicolon, which tests false and sends the whole
@@ -93,6 +96,8 @@ namespace UserModule_SENDMAIL_MAIL_STATIC_V1_0
                 // The error text is read after SendEMail returns. If anything above throws, the
                 // catch handler runs and this output keeps its old value.
                 ERROR_MSG  .UpdateValue ( email.LC_Mail.errmsg  ) ; 
+                }
+                finally { g_criticalSection.Leave(); }
                 
                 
             }
