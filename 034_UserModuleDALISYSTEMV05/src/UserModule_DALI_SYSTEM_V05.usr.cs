@@ -274,6 +274,7 @@ namespace UserModule_DALI_SYSTEM_V05
         private void FNADDCIRCUITTOVISIBLE ( SplusExecutionContext __context__, short SINDEX ) 
             { 
             
+            if ( GIBALLASTSVISIBLENUM >= GIBALLASTSVISIBLE.Length - 1 ) return;
             __context__.SourceCodeLine = 239;
             GIBALLASTSVISIBLENUM = (ushort) ( (GIBALLASTSVISIBLENUM + 1) ) ; 
             __context__.SourceCodeLine = 240;
