@@ -2,7 +2,6 @@ using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
 using Crestron.SimplSharp.CrestronIO;
 using Crestron.SimplSharp.Reflection;
-using UMC = Crestron.SimplSharpPro.UI;
 using Crestron.SimplSharpPro.DeviceSupport;  
 
 namespace UserModule_DRAMERIX

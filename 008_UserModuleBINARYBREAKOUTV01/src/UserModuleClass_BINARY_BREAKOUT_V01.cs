@@ -4,7 +4,6 @@ using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
 
 using Amib.Threading;
-using SplusTimeSpan = System.TimeSpan;
 
 namespace UserModule_BINARY_BREAKOUT_V01
 {

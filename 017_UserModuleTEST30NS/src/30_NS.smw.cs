@@ -3,7 +3,6 @@ using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
 using LC_ENG_Json;
 using UserModule_FILEREAD_FUNCTIONS_V11;
-using SplusString = Crestron.Logos.SplusObjects.CrestronString;
 
 namespace UserModule_TEST_30_NS
 {
@@ -29,7 +28,7 @@ namespace UserModule_TEST_30_NS
             GICIRCUITIDONSCREENINDEX  = new short[ 101 ];
             // The 128-character limit matches the keyboard input, so a full keyboard entry fits in
             // the edited name.
-            GSPRESETEDITEDNAME  = new SplusString ( CrestronStringEncoding.eEncodingASCII, 128, this );
+            GSPRESETEDITEDNAME  = new CrestronString ( CrestronStringEncoding.eEncodingASCII, 128, this );
             // All 21 slots get an object, so index 0 is not null either. Slots 1 to 20 line up
             // with the 20 preset name and enable outputs.
             PRESETS = new PRESET[ 21 ];
