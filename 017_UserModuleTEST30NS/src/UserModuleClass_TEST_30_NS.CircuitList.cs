@@ -242,12 +242,12 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
     }
     
     /// <summary>
-    /// Writes each visible entry to panel line TEST, from 1 up to GICIRCUITSVISIBLENUM, choosing
+    /// Writes each visible entry to panel line ILINE, from 1 up to GICIRCUITSVISIBLENUM, choosing
     /// header or circuit outputs by the 10000 offset.
     /// </summary>
     private void FOUTPUTVISIBLECIRCUITS (SplusExecutionContext __context__)
     {
-        ushort TEST = 0;
+        ushort ILINE = 0;
         ushort LVISIBLE = 0;
         
         CrestronString LTEMPVAL;
@@ -263,10 +263,10 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
         ushort __FN_FORSTART_VAL__SX147__ = (ushort) ( 1 ) ;
         ushort __FN_FOREND_VAL__SX147__ = (ushort)GICIRCUITSVISIBLENUM; 
         int __FN_FORSTEP_VAL__SX147__ = (int)1; 
-        for ( TEST  = __FN_FORSTART_VAL__SX147__; (__FN_FORSTEP_VAL__SX147__ > 0)  ? ( (TEST  >= __FN_FORSTART_VAL__SX147__) && (TEST  <= __FN_FOREND_VAL__SX147__) ) : ( (TEST  <= __FN_FORSTART_VAL__SX147__) && (TEST  >= __FN_FOREND_VAL__SX147__) ) ; TEST  += (ushort)__FN_FORSTEP_VAL__SX147__) 
+        for ( ILINE  = __FN_FORSTART_VAL__SX147__; (__FN_FORSTEP_VAL__SX147__ > 0)  ? ( (ILINE  >= __FN_FORSTART_VAL__SX147__) && (ILINE  <= __FN_FOREND_VAL__SX147__) ) : ( (ILINE  <= __FN_FORSTART_VAL__SX147__) && (ILINE  >= __FN_FOREND_VAL__SX147__) ) ; ILINE  += (ushort)__FN_FORSTEP_VAL__SX147__) 
             { 
             __context__.SourceCodeLine = 858;
-            LVISIBLE = (ushort) ( GICIRCUITSVISIBLE[ TEST ] ) ; 
+            LVISIBLE = (ushort) ( GICIRCUITSVISIBLE[ ILINE ] ) ; 
             __context__.SourceCodeLine = 860;
             // Any stored value of 10000 or more is treated as a group header.
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LVISIBLE >= 10000))  ) ) 
@@ -275,19 +275,19 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
                 LVISIBLE = (ushort) ( (LVISIBLE - 10000) ) ; 
                 __context__.SourceCodeLine = 864;
                 // These map a group index to the panel line of its header.
-                GIINDEXFORGROUPNUMBER [ LVISIBLE] = (ushort) ( TEST ) ; 
+                GIINDEXFORGROUPNUMBER [ LVISIBLE] = (ushort) ( ILINE ) ; 
                 __context__.SourceCodeLine = 865;
-                GIINDEXFORINDEX [ LVISIBLE] = (ushort) ( TEST ) ; 
+                GIINDEXFORINDEX [ LVISIBLE] = (ushort) ( ILINE ) ; 
                 __context__.SourceCodeLine = 867;
-                CIRCUIT_LISTITEMTYPE_ANA [ TEST]  .Value = (ushort) ( 3 ) ; 
+                CIRCUIT_LISTITEMTYPE_ANA [ ILINE]  .Value = (ushort) ( 3 ) ; 
                 __context__.SourceCodeLine = 870;
                 // A header takes its grouped-control value from the group, while circuit lines
                 // take it from the circuit's iIncludeInControlGroup.
-                CIRCUIT_INCLUDEDINGROUP_ANA [ TEST]  .Value = (ushort) ( LC_ENG_Json.LC_Engine.LightingGroups[ (int)( LVISIBLE ) ].iControlsGrouped ) ; 
+                CIRCUIT_INCLUDEDINGROUP_ANA [ ILINE]  .Value = (ushort) ( LC_ENG_Json.LC_Engine.LightingGroups[ (int)( LVISIBLE ) ].iControlsGrouped ) ; 
                 __context__.SourceCodeLine = 872;
-                CIRCUIT_NAME_STR__DOLLAR__ [ TEST]  .UpdateValue ( LC_ENG_Json.LC_Engine.LightingGroups [ LVISIBLE ] . sName  ) ; 
+                CIRCUIT_NAME_STR__DOLLAR__ [ ILINE]  .UpdateValue ( LC_ENG_Json.LC_Engine.LightingGroups [ LVISIBLE ] . sName  ) ; 
                 __context__.SourceCodeLine = 873;
-                CIRCUIT_SUBTEXT_STR__DOLLAR__ [ TEST]  .UpdateValue ( "Group All"  ) ; 
+                CIRCUIT_SUBTEXT_STR__DOLLAR__ [ ILINE]  .UpdateValue ( "Group All"  ) ; 
                 __context__.SourceCodeLine = 874;
                 // Headers show "000" when the read-only input is set, because the flag-based
                 // strings below are built only when it is clear.
@@ -316,43 +316,43 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
                     } 
                 
                 __context__.SourceCodeLine = 896;
-                CIRCUIT_OPTIONS_STR__DOLLAR__ [ TEST]  .UpdateValue ( LTEMPVAL  ) ; 
+                CIRCUIT_OPTIONS_STR__DOLLAR__ [ ILINE]  .UpdateValue ( LTEMPVAL  ) ; 
                 } 
             
             else 
                 { 
                 __context__.SourceCodeLine = 900;
-                CIRCUIT_NAME_STR__DOLLAR__ [ TEST]  .UpdateValue ( LC_ENG_Json.LC_Engine.Circuits [ LVISIBLE ] . sName  ) ; 
+                CIRCUIT_NAME_STR__DOLLAR__ [ ILINE]  .UpdateValue ( LC_ENG_Json.LC_Engine.Circuits [ LVISIBLE ] . sName  ) ; 
                 __context__.SourceCodeLine = 901;
                 // Replaces the plain name with the name plus its id. For example, "Hall" with iId
                 // 12 is shown as "Hall (id:12)".
-                CIRCUIT_NAME_STR__DOLLAR__ [ TEST]  .UpdateValue ( LC_ENG_Json.LC_Engine.Circuits [ LVISIBLE ] . sName  + " (id:" + Functions.ItoA( (int)( LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iId ) ) + ")") ; 
+                CIRCUIT_NAME_STR__DOLLAR__ [ ILINE]  .UpdateValue ( LC_ENG_Json.LC_Engine.Circuits [ LVISIBLE ] . sName  + " (id:" + Functions.ItoA( (int)( LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iId ) ) + ")") ; 
                 __context__.SourceCodeLine = 902;
-                CIRCUIT_SUBTEXT_STR__DOLLAR__ [ TEST]  .UpdateValue ( ""  ) ; 
+                CIRCUIT_SUBTEXT_STR__DOLLAR__ [ ILINE]  .UpdateValue ( ""  ) ; 
                 __context__.SourceCodeLine = 904;
-                CIRCUIT_INCLUDEDINGROUP_ANA [ TEST]  .Value = (ushort) ( LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iIncludeInControlGroup ) ; 
+                CIRCUIT_INCLUDEDINGROUP_ANA [ ILINE]  .Value = (ushort) ( LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iIncludeInControlGroup ) ; 
                 __context__.SourceCodeLine = 906;
                 if ( Functions.TestForTrue  ( ( LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iEmergency)  ) ) 
                     { 
                     __context__.SourceCodeLine = 908;
                     // Circuit lines build the same three-digit string as group headers, but they
                     // are not gated by the read-only input.
-                    MakeString ( CIRCUIT_OPTIONS_STR__DOLLAR__ [ TEST] , "{0:d}{1:d}{2:d}", LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iEmergency , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iDimmable , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iRGB ) ; 
+                    MakeString ( CIRCUIT_OPTIONS_STR__DOLLAR__ [ ILINE] , "{0:d}{1:d}{2:d}", LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iEmergency , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iDimmable , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iRGB ) ; 
                     }
                 
                 else 
                     { 
                     __context__.SourceCodeLine = 913;
-                    MakeString ( CIRCUIT_OPTIONS_STR__DOLLAR__ [ TEST] , "{0:d}{1:d}{2:d}", LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iSwitched , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iDimmable , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iRGB ) ; 
+                    MakeString ( CIRCUIT_OPTIONS_STR__DOLLAR__ [ ILINE] , "{0:d}{1:d}{2:d}", LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iSwitched , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iDimmable , LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iRGB ) ; 
                     } 
                 
                 __context__.SourceCodeLine = 920;
                 // Records which panel line shows this circuit, keyed by its iId.
-                GICIRCUITIDONSCREENINDEX [ LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iId] = (short) ( TEST ) ; 
+                GICIRCUITIDONSCREENINDEX [ LC_ENG_Json.LC_Engine.Circuits[ (int)( LVISIBLE ) ].iId] = (short) ( ILINE ) ; 
                 __context__.SourceCodeLine = 922;
-                FOUTPUTVISIBLELINEFEEDBACK (  __context__ , (ushort)( TEST ), (ushort)( LVISIBLE ) ) ; 
+                FOUTPUTVISIBLELINEFEEDBACK (  __context__ , (ushort)( ILINE ), (ushort)( LVISIBLE ) ) ; 
                 __context__.SourceCodeLine = 925;
-                CIRCUIT_LISTITEMTYPE_ANA [ TEST]  .Value = (ushort) ( (Mod( (int)( TEST ), (int)( 2 ) ) + 1) ) ; 
+                CIRCUIT_LISTITEMTYPE_ANA [ ILINE]  .Value = (ushort) ( (Mod( (int)( ILINE ), (int)( 2 ) ) + 1) ) ; 
                 } 
             
             __context__.SourceCodeLine = 856;
