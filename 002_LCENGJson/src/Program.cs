@@ -666,7 +666,7 @@ namespace LC_ENG_Json
         /// iNumCircuits before storing, so iNumCircuits is the index of the last filled slot. Three
         /// circuits give 2.
         /// </summary>
-        private void fnaddChannelToGroup(dCircuit circuittoadd, ushort cir_count)
+        private void fnaddChannelToGroup(dCircuit circuittoadd, ushort circuitIndex)
         {
             try
             {
@@ -676,7 +676,7 @@ namespace LC_ENG_Json
                 if (fGetGroupId(circuittoadd.sGroupName) >= 0)
                 {
                     LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iNumCircuits++;
-                    LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iCircuits[LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iNumCircuits] = cir_count;
+                    LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iCircuits[LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iNumCircuits] = circuitIndex;
                 }
                 else
                 {
@@ -697,7 +697,7 @@ namespace LC_ENG_Json
                         iCircuitsVisible = new ushort[32],
                         iNumCircuits = 0
                     };
-                    LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iCircuits[LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iNumCircuits] = cir_count;
+                    LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iCircuits[LightingGroups[fGetGroupId(circuittoadd.sGroupName)].iNumCircuits] = circuitIndex;
                 }
             }
             catch (Exception e)
@@ -1019,15 +1019,12 @@ namespace LC_ENG_Json
             SaveJson(ConfigFilename, LcZones);
         }
         /// <summary>
-        /// Reads the same path the constructor puts in ConfigFilename. Change both together.
-        /// LoadJson returns null on any failure.
+        /// Reads the file named by ConfigFilename. LoadJson returns null on any failure, so a failed
+        /// load leaves LcZones null.
         /// </summary>
         public void LoadFile()
         {
-            LcZones = new Example();
-            // The Example created just above is replaced by this result, so a failed load leaves
-            // LcZones null.
-            LcZones = (Example)LoadJson("NVRAM\\LCEngine\\circuits.json");
+            LcZones = (Example)LoadJson(ConfigFilename);
             CrestronConsole.PrintLine("Loaded Configuration A ");
             if (LcZones != null)
                 DumpConfig(LcZones);
@@ -1140,7 +1137,6 @@ namespace LC_ENG_Json
         {
             errors.Add(errorArgs.ErrorContext.Error.Message);
             CrestronConsole.PrintLine("error");
-            var currentError = errorArgs.ErrorContext.Error.Message;
             errorArgs.ErrorContext.Handled = true;
         }
 
