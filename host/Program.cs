@@ -185,9 +185,8 @@ namespace Host
         {
             foreach (SplusObject obj in order)
             {
-                SplusObject o = obj;
-                o.RestoreNvram();
-                Activity.Run(() => o.FunctionMain(null));
+                obj.RestoreNvram();
+                Activity.Run(() => obj.FunctionMain(null));
             }
             started = true;
             SplusObject.InitializationComplete.Set();

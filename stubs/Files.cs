@@ -22,7 +22,7 @@ namespace Crestron.Logos.SplusObjects
     public abstract partial class SplusObject
     {
         const int FileError = -1;
-        static readonly Encoding Bytes = Encoding.Latin1;
+        static readonly Encoding Latin1 = Encoding.Latin1;
         static readonly Dictionary<int, OpenFile> files = new Dictionary<int, OpenFile>();
         /// <summary>How deep the calling thread is in StartFileOperations; file calls fail outside.</summary>
         [ThreadStatic] static int fileOperations;
@@ -74,7 +74,7 @@ namespace Crestron.Logos.SplusObjects
             byte[] b = new byte[count];
             int n = 0, r;
             while (n < count && (r = f.Stream.Read(b, n, count - n)) > 0) n += r;
-            buffer.UpdateValue(Bytes.GetString(b, 0, n));
+            buffer.UpdateValue(Latin1.GetString(b, 0, n));
             return n;
         }
 
@@ -83,7 +83,7 @@ namespace Crestron.Logos.SplusObjects
         {
             OpenFile f = Handle(handle);
             if (f == null || !f.Stream.CanWrite) return FileError;
-            byte[] b = Bytes.GetBytes(data.ToString());
+            byte[] b = Latin1.GetBytes(data.ToString());
             int n = Math.Min(count, b.Length);
             if (f.Append) f.Stream.Seek(0, SeekOrigin.End);
             f.Stream.Write(b, 0, n);

@@ -177,8 +177,8 @@ namespace Crestron.Logos.SplusObjects
         public ushort Value;
         public UShortParameter(uint number, SplusObject owner) : base(number, owner) { }
         public override string Text { get { return Value.ToString(); } }
-        public override void Set(string text) { Value = (ushort)Functions_Parse(text); }
-        internal static int Functions_Parse(string t)
+        public override void Set(string text) { Value = (ushort)ParseNumber(text); }
+        static int ParseNumber(string t)
         {
             t = t.Trim();
             if (t.EndsWith("d", StringComparison.OrdinalIgnoreCase)) t = t.Substring(0, t.Length - 1);
