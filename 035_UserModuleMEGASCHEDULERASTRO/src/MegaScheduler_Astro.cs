@@ -610,7 +610,11 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 479;
         FNALLZONEACTIVEFEEDBACK (  __context__  ) ; 
         // The type and offset feedback go out too, or the wired editor would load type 0 and send it back.
-        for ( ushort Z = 1 ; Z <= 30 ; Z++ ) { FNZONETIMETYPEFEEDBACK (  __context__ , Z ) ; FNZONEOFFSETFEEDBACK (  __context__ , Z ) ; }
+        for ( ushort ZONE = 1 ; ZONE <= 30 ; ZONE++ ) 
+            { 
+            FNZONETIMETYPEFEEDBACK (  __context__ , ZONE ) ; 
+            FNZONEOFFSETFEEDBACK (  __context__ , ZONE ) ; 
+            } 
         __context__.SourceCodeLine = 481;
         WaitForInitializationComplete ( ) ; 
         __context__.SourceCodeLine = 482;
