@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,6 +27,16 @@ namespace Tests
             while (!File.Exists(Path.Combine(dir, "Modules.csproj"))) dir = Path.GetDirectoryName(dir);
             Directory.CreateDirectory(Path.Combine(root, "NVRAM", to));
             File.Copy(Path.Combine(dir, folder, file), Path.Combine(root, "NVRAM", to, file));
+        }
+
+        /// <summary>A free port on 127.0.0.1: nothing listens on it.</summary>
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
         }
 
         /// <summary>Runs the lines in a new session and returns what it printed, a line each.</summary>

@@ -146,11 +146,7 @@ namespace Tests
         [Fact]
         public void AnUnreachableServerGivesTheFailPulseAndTheFailureText()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            Services("127.0.0.1:" + port);
+            Services("127.0.0.1:" + HostRun.FreePort());
             string[] o = HostRun.Run("clock 2026-03-02 08:00:00", "create SENDTESTMAIL_MAIL_STATIC_V1_0 t", "create SENDMAIL_MAIL_STATIC_V1_0 s", "start",
                 "send t.TEST_SENDTO ops@site.test", "push t.SENDTEST", "send s.SENDCC ops@site.test", "push s.SEND");
             Assert.StartsWith("t.ERROR_MSG = Failure sending mail.", o[0]);

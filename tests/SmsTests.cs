@@ -23,7 +23,7 @@ namespace Tests
 
             public SmsServer(params int[] codes)
             {
-                string root = "http://127.0.0.1:" + FreePort() + "/";
+                string root = "http://127.0.0.1:" + HostRun.FreePort() + "/";
                 Url = root + "v3/sms/send";
                 listener.Prefixes.Add(root);
                 listener.Start();
@@ -46,16 +46,6 @@ namespace Tests
             }
 
             public void Dispose() { listener.Stop(); listener.Close(); }
-        }
-
-        /// <summary>A free port on 127.0.0.1: nothing listens on it.</summary>
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         [Fact]
@@ -95,7 +85,7 @@ namespace Tests
             {
                 string[] o = HostRun.Run(Module + "a", Module + "b", "set a.TEST_TEXT_TEXT Test", "set b.TEST_TEXT_TEXT Test", "start",
                     "send a.SERVER " + srv.Url, "send a.TEST_SEND_NUMBER +111", "pulse a.SENDTEST",
-                    "send a.SERVER http://127.0.0.1:" + FreePort() + "/v3/sms/send", "pulse a.SENDTEST",
+                    "send a.SERVER http://127.0.0.1:" + HostRun.FreePort() + "/v3/sms/send", "pulse a.SENDTEST",
                     "send b.SERVER " + srv.Url, "send b.TEST_SEND_NUMBER +111", "pulse b.SENDTEST", "pulse b.SENDTEST", "pulse b.SENDTEST");
                 Assert.Equal(new[] { "a.SMS_TEST_SUCCESS_MSG = 1", "a.SMS_TEST_FAIL_MSG = 1", "b.SMS_TEST_FAIL_MSG = 1",
                     "b.SMS_TEST_SUCCESS_MSG = 1", "b.SMS_TEST_FAIL_MSG = 1" }, o.Where(l => l.EndsWith("_MSG = 1")).ToArray());

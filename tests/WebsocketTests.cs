@@ -22,10 +22,7 @@ namespace Tests
         {
             HostRun.NewRoot();
             host = new Host.Session(output);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            port = HostRun.FreePort();
             Do("create VALREVEL ws", "set ws.IPPORT " + port, "start", "push ws.STARTSERVER");
         }
 
