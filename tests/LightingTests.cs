@@ -152,7 +152,7 @@ namespace Tests
                 "set dali.BETWEEN_MSG_DELAY 1", "start", "pulse ui.INIT", "push dali.MISSING_BALLAST[6]", "push dali.ENABLE", "sleep 10.5",
                 "analog dali.IPID 5", "analog dali.LOOP 1", "analog dali.ADDRESS 2" }
                 .Concat(chain.SelectMany(r => new[] { "analog dali.RESPONCE " + r, "pulse dali.RESPONSE_VALID" }))
-                .Concat(new[] { "pulse dali.RUN_BROADCAST_DURATION_TEST", "push dali.MISSING_BALLAST[1]", "sleep 15" }).ToArray());
+                .Concat(new[] { "pulse dali.RUN_BROADCAST_DURATION_TEST", "push dali.MISSING_BALLAST[1]", "sleep 10" }).ToArray());
             Assert.Equal(new[] { "1 of 2 Dali:5.1 Address: 2", "2 of 2 Dali:5.1 Address: 5" },
                 o.Where(l => l.StartsWith("Initial Testing Underway : Testing Ballast : ")).Select(l => l.Substring(45)));
             Assert.Equal(new[] { "5", "5", "0" }, o.Where(l => l.StartsWith("dali.ERRORLOG$ = DALI LOG:Ballast Missing,")).Select(l => l.Split(',')[3]));
