@@ -20,6 +20,19 @@ namespace Tests
 
         static string[] After(string[] o, string line) { return o.Skip(Array.LastIndexOf(o, line) + 1).ToArray(); }
 
+        /// <summary>Writes circuits.json with eight zones of eight circuits, any circuit past 64 going to zone 1;
+        /// each zone is its own group, or all share the group Colour.</summary>
+        static void WriteSystem(int circuits, bool groupByZone)
+        {
+            root = HostRun.NewRoot();
+            string zones = string.Join(",", Enumerable.Range(1, 8).Select(z => "{ \"id\": \"" + z + "\", \"name\": \"Zone " + z + "\", \"circuit\": [" +
+                string.Join(",", Enumerable.Range(1, circuits).Where(c => (c > 64 ? 1 : (c - 1) / 8 + 1) == z).Select(c => "{ \"id\": \"" + c + "\", \"name\": \"Circuit " + c +
+                "\", \"friendlygrp\": \"" + (groupByZone ? "Zone " + z : "Colour") + "\", \"ballasttype\": \"DT6\", \"switched\": \"yes\", \"dimmable\": \"yes\", \"rgb\": \"yes\", " +
+                "\"rgbtype\": \"RGBWW\", \"emergency\": \"no\", \"architectural\": \"no\", \"daliChannelInfo\": [] }")) + "] }"));
+            Directory.CreateDirectory(Path.Combine(root, "NVRAM", "LCEngine"));
+            File.WriteAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"), "{ \"zones\": { \"zone\": [" + zones + "] } }");
+        }
+
         [Fact]
         public void InitBuildsZonesCircuitsGroupsUniversesAndBallastsFromTheFile()
         {
@@ -32,12 +45,18 @@ namespace Tests
             Assert.Contains("Notice: Universe List :9.2", o);
             Assert.Contains("Notice: Adding Ballast : 6", o);
             Assert.Equal("ui.CIRCUITS_VISIBLE_ANA = 6", o.Last());
-            // A circuit without a group name, and circuits without an rgb flag, are still built.
+            // A circuit without a group name, circuits without an rgb flag and a zone without circuits are still built,
+            // and the circuit without a group name takes a colour, a level and include presses as the others do.
             string json = File.ReadAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"));
-            File.WriteAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"), json.Replace("\"friendlygrp\": \"Feature\", ", "").Replace("\"rgb\": \"no\", ", ""));
-            o = HostRun.Run("create TEST_30_NS ui", "start", "pulse ui.INIT");
+            File.WriteAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"), json.Replace("\"friendlygrp\": \"Feature\", ", "").Replace("\"rgb\": \"no\", ", "")
+                .Replace("] }\n        ]\n      }\n    ]", "] }\n        ]\n      },\n      { \"id\": \"4\", \"name\": \"Plant Room\" }\n    ]"));
+            o = HostRun.Run("create TEST_30_NS ui", "start", "pulse ui.INIT", "pulse ui.CIRCUIT_COLOR_BUT[2]", "send ui.COLOR_PICKER_IN$ #FF0000",
+                "analog ui.CIRCUIT_LEVEL_USR[2] 30000", "pulse ui.CIRCUITS_GROUP_BUT", "pulse ui.CIRCUITS_INCLUDE_GROUP_BUT[5]", "pulse ui.CIRCUITS_INCLUDE_GROUP_BUT[5]");
             Assert.Contains("Number of Circuits : 5", o);
             Assert.Contains("Number of Groups : 4", o);
+            Assert.Contains("Number of Zones : 3", o);
+            Assert.DoesNotContain(o, l => l.StartsWith("Exception in"));
+            Assert.Equal(new[] { "ui.CIRCUIT_INCLUDEDINGROUP_ANA[5] = 1", "ui.CIRCUIT_INCLUDEDINGROUP_ANA[4] = 2", "ui.CIRCUIT_INCLUDEDINGROUP_ANA[5] = 0" }, After(o, "ui.CIRCUITS_VISIBLE_ANA = 11").Where(l => l.StartsWith("ui.CIRCUIT_INCLUDEDINGROUP_ANA[")));
         }
 
         [Fact]
@@ -54,6 +73,10 @@ namespace Tests
             o = After(o, "ui.CIRCUITS_GROUP_LED = 1");
             Assert.Equal(new[] { "ui.CIRCUIT_NAME_STR$[1] = Downlights", "ui.CIRCUIT_SUBTEXT_STR$[1] = Group All", "ui.CIRCUIT_NAME_STR$[2] = Lobby Downlights" },
                 o.Where(l => l.StartsWith("ui.CIRCUIT_NAME_STR$[1]") || l.StartsWith("ui.CIRCUIT_SUBTEXT_STR$[1]") || l.StartsWith("ui.CIRCUIT_NAME_STR$[2]")).Take(3));
+            // The panel list stops at its 64 rows, plain and grouped; grouped, the last group header is the one left out.
+            WriteSystem(65, true);
+            o = HostRun.Run("create TEST_30_NS ui", "start", "pulse ui.INIT", "pulse ui.CIRCUITS_GROUP_BUT");
+            Assert.Equal(new[] { "64", "64" }, o.Where(l => l.StartsWith("ui.CIRCUITS_VISIBLE_ANA = ")).Select(l => l.Substring(26)));
         }
 
         [Fact]
@@ -70,6 +93,11 @@ namespace Tests
                 "ui.CIRCUIT_SWITCH_ANA[2] = 65535", "ui.CIRCUIT_RGB_STR$[5] = #00FF00" }, After(o, "ui.CIRCUITS_VISIBLE_ANA = 6").Take(14));
             Assert.Equal(new[] { "ui.CIRCUIT_LEVEL_REQ[1] = 1000", "ui.CIRCUIT_LEVEL_REQ[4] = 1000", "ui.CIRCUIT_LEVEL_ANA[1] = 1000", "ui.CIRCUIT_STRING_OUT$[1] = 3" },
                 After(o, "Group Master  Index : 0 "));
+            // Excluding a circuit in the plain list, after the list was grouped once, writes only the pressed row.
+            o = Run("start", "pulse ui.INIT", "pulse ui.CIRCUITS_GROUP_BUT", "pulse ui.CIRCUITS_GROUP_BUT", "pulse ui.CIRCUITS_INCLUDE_GROUP_BUT[1]",
+                "pulse ui.CIRCUITS_INCLUDE_GROUP_BUT[1]", "pulse ui.CIRCUITS_INCLUDE_GROUP_BUT[2]", "pulse ui.CIRCUITS_INCLUDE_GROUP_BUT[2]");
+            Assert.Equal(new[] { "[1] = 1", "[1] = 0", "[2] = 1", "[2] = 0" },
+                After(o, "ui.CIRCUITS_VISIBLE_ANA = 6").Where(l => l.StartsWith("ui.CIRCUIT_INCLUDEDINGROUP_ANA[")).Select(l => l.Substring(30)));
         }
 
         [Fact]
@@ -98,13 +126,7 @@ namespace Tests
         [Fact]
         public void APresetOfAFullSystemIsRecalledAndArchivedWhole()
         {
-            root = HostRun.NewRoot();
-            string zones = string.Join(",", Enumerable.Range(0, 8).Select(z => "{ \"id\": \"" + (z + 1) + "\", \"name\": \"Zone " + (z + 1) + "\", \"circuit\": [" +
-                string.Join(",", Enumerable.Range(z * 8 + 1, 8).Select(c => "{ \"id\": \"" + c + "\", \"name\": \"Circuit " + c + "\", \"friendlygrp\": \"Colour\", " +
-                "\"ballasttype\": \"DT6\", \"switched\": \"yes\", \"dimmable\": \"yes\", \"rgb\": \"yes\", \"rgbtype\": \"RGBWW\", \"emergency\": \"no\", " +
-                "\"architectural\": \"no\", \"daliChannelInfo\": [] }")) + "] }"));
-            Directory.CreateDirectory(Path.Combine(root, "NVRAM", "LCEngine"));
-            File.WriteAllText(Path.Combine(root, "NVRAM", "LCEngine", "circuits.json"), "{ \"zones\": { \"zone\": [" + zones + "] } }");
+            WriteSystem(64, false);
             string[] o = HostRun.Run(new[] { "create TEST_30_NS ui", "start", "pulse ui.INIT" }
                 .Concat(Enumerable.Range(1, 64).Select(i => "analog ui.CIRCUIT_LEVEL_FB[" + i + "] 65535"))
                 .Concat(new[] { "analog ui.PRESET_SAVE_REQ 1", "pulse ui.PRESET_CONFIRM_SAVE_BUT", "analog ui.PRESET_SAVE_REQ 2", "analog ui.PRESET_SAVE_REQ 1",
@@ -152,7 +174,8 @@ namespace Tests
                 "set dali.BETWEEN_MSG_DELAY 1", "start", "pulse ui.INIT", "push dali.MISSING_BALLAST[6]", "push dali.ENABLE", "sleep 10.5",
                 "analog dali.IPID 5", "analog dali.LOOP 1", "analog dali.ADDRESS 2" }
                 .Concat(chain.SelectMany(r => new[] { "analog dali.RESPONCE " + r, "pulse dali.RESPONSE_VALID" }))
-                .Concat(new[] { "pulse dali.RUN_BROADCAST_DURATION_TEST", "push dali.MISSING_BALLAST[1]", "sleep 10" }).ToArray());
+                .Concat(new[] { "pulse dali.RUN_BROADCAST_DURATION_TEST", "push dali.MISSING_BALLAST[1]", "sleep 10", "release dali.MISSING_BALLAST[1]" }).ToArray());
+            // Released at the end, so a late third visit of the enable loop after the test finds address 0 present.
             Assert.Equal(new[] { "1 of 2 Dali:5.1 Address: 2", "2 of 2 Dali:5.1 Address: 5" },
                 o.Where(l => l.StartsWith("Initial Testing Underway : Testing Ballast : ")).Select(l => l.Substring(45)));
             Assert.Equal(new[] { "5", "5", "0" }, o.Where(l => l.StartsWith("dali.ERRORLOG$ = DALI LOG:Ballast Missing,")).Select(l => l.Split(',')[3]));
@@ -164,7 +187,9 @@ namespace Tests
         [Fact]
         public void EmergencyTesterLogsAMissingBallastThatIsNotInTheConfiguration()
         {
-            string[] o = Run("create DRAMERIX dali", "set dali.UNIVERSE_IPID 4", "set dali.UNIVERSE_LOOP 2", "start", "pulse ui.INIT", "push dali.ENABLE", "push dali.MISSING_BALLAST[10]");
+            string[] o = Run("create DRAMERIX dali", "set dali.UNIVERSE_IPID 4", "set dali.UNIVERSE_LOOP 2", "start", "pulse ui.INIT", "push dali.ENABLE", "push dali.MISSING_BALLAST[10]",
+                "push dali.LAMP_FAULT[10]", "release dali.LAMP_FAULT[10]");
+            Assert.Equal(3, o.Count(l => l.StartsWith("dali.ERRORLOG$ = DALI LOG:Ballast Missing/Found but not listed in System Config -,")));
             Assert.Matches(@"^dali.ERRORLOG\$ = DALI LOG:Ballast Missing/Found but not listed in System Config -,[\d/]+,[\d:]+,9,4,-,2,-,-,-\\r\\n$", o.Last());
         }
 

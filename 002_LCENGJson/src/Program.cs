@@ -849,7 +849,7 @@ namespace LC_ENG_Json
             ushort iZones = 0;
 
             // First pass only counts circuits so Circuits can be sized exactly. Null zone or
-            // circuit lists count as empty here.
+            // circuit lists count as empty.
             foreach (Zone zone in LcZones.zones.zone ?? new List<Zone>())
             {
                 foreach (Circuit circuit in zone.circuit ?? new List<Circuit>())
@@ -870,13 +870,13 @@ namespace LC_ENG_Json
                 {
                     LightingZones[iZones] = new dZone()
                     {
-                        iCircuits = new ushort[zone.circuit.Count],
+                        iCircuits = new ushort[(zone.circuit ?? new List<Circuit>()).Count],
                         iId = ushort.Parse(zone.id),
                         iNumCircuits = 0,
                         sName = zone.name
                     };
                     ushort c = 0;
-                    foreach (Circuit circuit in zone.circuit)
+                    foreach (Circuit circuit in zone.circuit ?? new List<Circuit>())
                     {
                         LightingZones[iZones].iCircuits[c] = ushort.Parse(circuit.id);
                         // Circuit ids index this table directly, so they must be 0..100. The

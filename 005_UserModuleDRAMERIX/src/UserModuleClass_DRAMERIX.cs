@@ -2439,8 +2439,8 @@ namespace UserModule_DRAMERIX
         }
         
     /// <summary>
-    /// Mirrors FNUPDATEMISSINGBALLAST for lamp faults but has no configuration check, so the
-    /// address must be mapped. Here the log calls receive the 0-based address.
+    /// Mirrors FNUPDATEMISSINGBALLAST for lamp faults, and like it only logs an address that is
+    /// not in the configuration. Here the log calls receive the 0-based address.
     /// </summary>
     private void FNUPDATELAMPERROR ( SplusExecutionContext __context__, ushort ADDRESS_B1 ) 
         { 
@@ -2461,6 +2461,14 @@ namespace UserModule_DRAMERIX
             FNUPDATELAMPSTATUSSTRING (  __context__  ) ; 
             __context__.SourceCodeLine = 1223;
             FNUPDATEBALLASTSTATUSSTRING (  __context__  ) ; 
+            } 
+        
+        __context__.SourceCodeLine = 1226;
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( GIINDEXFORADDRESS[ ADDRESS_B1 ] == Functions.ToSignedLongInteger( -(1) ) ))  ) ) 
+            { 
+            __context__.SourceCodeLine = 1228;
+            FN_LOG_NO_BALLAST_IN_CONFIG (  __context__ , (ushort)( (ADDRESS_B1 - 1) )) ; 
+            return ; 
             } 
         
         __context__.SourceCodeLine = 1231;

@@ -143,6 +143,7 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
     private void FADDCIRCUITTOVISIBLE (SplusExecutionContext __context__, ushort ICIRCUITINDEX)
     {
         
+        if ( GICIRCUITSVISIBLENUM >= GICIRCUITSVISIBLE.Length - 1 ) return;
         __context__.SourceCodeLine = 818;
         // The count is raised before the store, so the list is 1-based and slot 0 stays unused.
         // After N additions, GICIRCUITSVISIBLENUM is N and equals the last filled index.
@@ -156,6 +157,7 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
     private void FADDGROUPHEADERTOVISIBLE (SplusExecutionContext __context__, ushort IGROUPINDEX)
     {
         
+        if ( GICIRCUITSVISIBLENUM >= GICIRCUITSVISIBLE.Length - 1 ) return;
         __context__.SourceCodeLine = 826;
         GICIRCUITSVISIBLENUM = (ushort) ( (GICIRCUITSVISIBLENUM + 1) ) ; 
         __context__.SourceCodeLine = 827;
@@ -257,8 +259,9 @@ public partial class UserModuleClass_TEST_30_NS : SplusObject
         __context__.SourceCodeLine = 854;
         // Every entry is reset to 101 before the list is written, so an id that gets no line in
         // this pass holds 101 and not a line number from an earlier pass. The array is indexed by
-        // circuit iId, not by circuit index.
+        // circuit iId, not by circuit index. Header lines are likewise reset to 0, no line.
         Functions.SetArray ( ref GICIRCUITIDONSCREENINDEX , (short)101 ) ; 
+        Functions.SetArray ( ref GIINDEXFORINDEX , (ushort)0 ) ; 
         __context__.SourceCodeLine = 856;
         ushort __FN_FORSTART_VAL__SX147__ = (ushort) ( 1 ) ;
         ushort __FN_FOREND_VAL__SX147__ = (ushort)GICIRCUITSVISIBLENUM; 

@@ -162,7 +162,7 @@ namespace UserModule_TEST_30_NS
                     // is then set to 2, found by looking up the circuit's group name.
                     LC_ENG_Json . LC_Engine . Circuits[ GICOLORPICKERIDX ] . iIncludeInControlGroup = (ushort) ( 0 ) ; 
                     __context__.SourceCodeLine = 1642;
-                    LC_ENG_Json . LC_Engine . LightingGroups[ LC_ENG_Json.LC_Engine.fGetGroupId( (LC_ENG_Json . LC_Engine . Circuits[ GICOLORPICKERIDX ] . sGroupName).ToString() ) ] . iControlsGrouped = (ushort) ( 2 ) ; 
+                    LC_ENG_Json . LC_Engine . LightingGroups[ LC_ENG_Json.LC_Engine.fGetGroupId( LC_ENG_Json . LC_Engine . Circuits[ GICOLORPICKERIDX ] . sGroupName ) ] . iControlsGrouped = (ushort) ( 2 ) ; 
                     }
                 
                 }

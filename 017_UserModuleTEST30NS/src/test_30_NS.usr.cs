@@ -444,7 +444,7 @@ namespace UserModule_TEST_30_NS
                 // group with 2. The next press on the group row then includes all members again.
                 LC_ENG_Json.LC_Engine.Circuits [ ICIRCUITINDEXLOOKUP] . iIncludeInControlGroup = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 1280;
-                LC_ENG_Json.LC_Engine.LightingGroups [ LC_ENG_Json.LC_Engine.fGetGroupId( ( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITINDEXLOOKUP ].sGroupName ).ToString() )] . iControlsGrouped = (ushort) ( 2 ) ; 
+                LC_ENG_Json.LC_Engine.LightingGroups [ LC_ENG_Json.LC_Engine.fGetGroupId( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITINDEXLOOKUP ].sGroupName )] . iControlsGrouped = (ushort) ( 2 ) ; 
                 } 
             
             
@@ -745,14 +745,15 @@ namespace UserModule_TEST_30_NS
                 LIGHTINGLOOKUPINDEX = (ushort) ( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITINDEXLOOKUP ].iId ) ; 
                 __context__.SourceCodeLine = 1470;
                 // Toggles one circuit's membership. Only exclusion touches the group: it is marked
-                // 2 and its row is updated through GIINDEXFORINDEX. Re-including a circuit leaves
-                // iControlsGrouped as it was, so a group stays at 2 until its own row is pressed.
+                // 2 and its header row, while the list is grouped, is updated through
+                // GIINDEXFORINDEX. Re-including a circuit leaves iControlsGrouped as it was, so a
+                // group stays at 2 until its own row is pressed.
                 LC_ENG_Json.LC_Engine.Circuits [ ICIRCUITINDEXLOOKUP] . iIncludeInControlGroup = (ushort) ( Functions.Not( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITINDEXLOOKUP ].iIncludeInControlGroup ) ) ; 
                 __context__.SourceCodeLine = 1474;
                 if ( Functions.TestForTrue  ( ( Functions.Not( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITINDEXLOOKUP ].iIncludeInControlGroup ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1479;
-                    IGROUPSET = (ushort) ( LC_ENG_Json.LC_Engine.fGetGroupId( ( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITINDEXLOOKUP ].sGroupName ).ToString() ) ) ; 
+                    IGROUPSET = (ushort) ( LC_ENG_Json.LC_Engine.fGetGroupId( LC_ENG_Json.LC_Engine.Circuits[ ICIRCUITINDEXLOOKUP ].sGroupName ) ) ; 
                     __context__.SourceCodeLine = 1480;
                     LC_ENG_Json.LC_Engine.LightingGroups [ IGROUPSET] . iControlsGrouped = (ushort) ( 2 ) ; 
                     __context__.SourceCodeLine = 1484;
@@ -770,7 +771,10 @@ namespace UserModule_TEST_30_NS
                         }
                     
                     __context__.SourceCodeLine = 1486;
-                    CIRCUIT_INCLUDEDINGROUP_ANA [ GIINDEXFORINDEX[ IGROUPSET ]] . Value = (ushort) ( LC_ENG_Json.LC_Engine.LightingGroups[ IGROUPSET ].iControlsGrouped ) ; 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( !(GIINDEXFORINDEX[ IGROUPSET ] == 0) ))  ) ) 
+                        {
+                        CIRCUIT_INCLUDEDINGROUP_ANA [ GIINDEXFORINDEX[ IGROUPSET ]] . Value = (ushort) ( LC_ENG_Json.LC_Engine.LightingGroups[ IGROUPSET ].iControlsGrouped ) ; 
+                        }
                     } 
                 
                 __context__.SourceCodeLine = 1498;
