@@ -107,7 +107,7 @@ namespace Tests
             string[] o = HostRun.Run("create COLORPICKER_MODULE_V02_DALRONOR c", "start", "pulse c.INIT",
                 "send c.PICKER_TYPE_REQ RGBWW", "send c.PICKER_REQ #FF800040", "analog c.GREEN_IN 16", "send c.BLUE_IN_$ 300",
                 "pulse c.FAVORITE_SELECT_BUT[2]", "pulse c.ADD_FAV_OR_PRESET_BUT", "pulse c.PICKER_CLOSE_BUT", "pulse c.PICKER_CLOSE_BUT",
-                "pulse c.FAVORITE_SEND_GLOBAL_BUT[1]", "send c.PICKER_REQ #FF800040");
+                "pulse c.FAVORITE_SEND_GLOBAL_BUT[1]", "send c.PICKER_REQ #FF800040", "pulse c.RECENT_SELECT_BUT[5]");
             Assert.Contains("c.FAVORITE_HEX_STR$[1] = #00FF000000", o);
             Assert.Contains("c.ENABLE_E2 = 1", o);
             Assert.Contains("c.E2_LABEL$ = Cool White", o);
@@ -120,6 +120,8 @@ namespace Tests
             Assert.Single(o, l => l.Contains("colors.xml - wrote"));
             Assert.Contains("c.GLOBAL_COLOUR_OUT$ = #00FF000000", o);
             Assert.Contains("c.RECENT_HEX_STR$[2] = #FF10FF4000", o);
+            // An empty recent slot leaves the colour as it is.
+            Assert.Equal("c.HEX_OUT = #FF800040", o.Last(l => l.StartsWith("c.HEX_OUT")));
             string file = Nvram(root, "colors.xml");
             Assert.StartsWith("<?xml version=\"1.0\"?>\r\n<favorites>\r\n\t<favorite color=\"#00FF000000\"/>\r\n\t<favorite color=\"#FF10FF4000\"/>\r\n", file);
             Assert.EndsWith("\t<favorite color=\"\"/>\r\n</favorites>", file);

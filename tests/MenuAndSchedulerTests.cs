@@ -19,6 +19,9 @@ namespace Tests
                 "m.MAINMENU_ITEM_FB = 2", "m.SUBMENU_ITEM_FB = 5", "m.SUBPAGE_OUT_STS[1] = 0", "m.SUBPAGE_OUT_STS[13] = 1",
                 "m.MAINMENU_ITEM_FB = 2", "m.SUBMENU_ITEM_FB = 1", "m.SUBPAGE_OUT_STS[13] = 0", "m.SUBPAGE_OUT_STS[9] = 1",
                 "m.SUBPAGE_OUT_STS[9] = 0", "m.MAINPAGE_OUT_STS[2] = 0", "m.MAINPAGE_OUT_STS[1] = 1" }, o);
+            // A sub menu before any main menu, and a log-in with main menu 0, open nothing.
+            o = HostRun.Run("create STICKY_2_TIER_MENU_V03 m", "start", "push m.INIT_COMPLETE", "analog m.SUBMENU_ITEM_REQ 2", "push m.LOG_IN_REQ");
+            Assert.Equal(new[] { "m.MAINPAGE_OUT_STS[4] = 1", "m.MAINPAGE_OUT_STS[4] = 0", "m.MAINPAGE_OUT_STS[1] = 1" }, o);
         }
 
         [Fact]

@@ -115,8 +115,9 @@ namespace Tests
                 "analog sch.EVENT_TIME_REQ[2] 30", "push sch.ZONE_ACTIVE_BUT[2]",
                 "analog sch.EVENT_TYPE_REQ[3] 2", "analog sch.EVENT_DAYS_REQ[3] 1", "analog sch.EVENT_TIME_REQ[3] 1215", "push sch.ZONE_ACTIVE_BUT[3]",
                 "analog sch.EVENT_TYPE_REQ[4] 2", "analog sch.EVENT_DAYS_REQ[4] 127", "analog sch.EVENT_TIME_REQ[4] 1215",
-                "sleep 11");
+                "sleep 11", "analog sch.SUNSET_TIME_MIN 50");
             Assert.Contains("sch.ZONE_TIME_ADJUSTED[2] = Time today : 8:15 PM", o);
+            Assert.Equal("sch.ZONE_TIME_ADJUSTED[2] = Time today : 8:20 PM", o.Last(l => l.StartsWith("sch.ZONE_TIME_ADJUSTED[2]")));
             Assert.Equal(new[] { "sch.ZONE_TRIGGER_FB[2] = 1", "sch.ZONE_TRIGGER_FB[2] = 0" }, o.Where(l => l.StartsWith("sch.ZONE_TRIGGER_FB")));
         }
 

@@ -995,7 +995,11 @@ namespace UserModule_COLORPICKER_MODULE_V02_DALRONOR
                 // Positions 1 to 5 map straight onto GSRECENTS slots 1 to 5.
                 IDX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 525;
-                FSETRGBA (  __context__ , GSRECENTS[ IDX ]) ; 
+                // As for a favourite, an empty slot leaves the current colour unchanged.
+                if ( Functions.TestForTrue ( Functions.BoolToInt ( GSRECENTS[ IDX ] != "" ) ) ) 
+                    {
+                    FSETRGBA (  __context__ , GSRECENTS[ IDX ]) ; 
+                    }
                 
             }
             catch(Exception __splus_exception__) { ObjectCatchHandler(__splus_exception__); }

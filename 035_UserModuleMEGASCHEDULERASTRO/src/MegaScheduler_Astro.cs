@@ -377,6 +377,7 @@ namespace UserModule_MEGASCHEDULER_ASTRO
                 _SplusNVRAM.SUNSET = (ushort) ( SUNSET_TIME_HOUR  .UshortValue * 60 + SUNSET_TIME_MIN  .UshortValue ) ; 
                 __context__.SourceCodeLine = 375;
                 FNUPDATEASTRO (  __context__  ) ; 
+                FNALLZONETIMEFEEDBACK (  __context__  ) ; 
                 
                 
             }
@@ -397,6 +398,7 @@ namespace UserModule_MEGASCHEDULER_ASTRO
             _SplusNVRAM.SUNSET = (ushort) ( SUNSET_TIME_HOUR  .UshortValue * 60 + SUNSET_TIME_MIN  .UshortValue ) ; 
             __context__.SourceCodeLine = 384;
             FNUPDATEASTRO (  __context__  ) ; 
+            FNALLZONETIMEFEEDBACK (  __context__  ) ; 
             
             }
             
@@ -420,6 +422,7 @@ namespace UserModule_MEGASCHEDULER_ASTRO
                 _SplusNVRAM.SUNRISE = (ushort) ( SUNRISE_TIME_HOUR  .UshortValue * 60 + SUNRISE_TIME_MIN  .UshortValue ) ; 
                 __context__.SourceCodeLine = 394;
                 FNUPDATEASTRO (  __context__  ) ; 
+                FNALLZONETIMEFEEDBACK (  __context__  ) ; 
                 
                 
             }
@@ -440,6 +443,7 @@ namespace UserModule_MEGASCHEDULER_ASTRO
             _SplusNVRAM.SUNRISE = (ushort) ( SUNRISE_TIME_HOUR  .UshortValue * 60 + SUNRISE_TIME_MIN  .UshortValue ) ; 
             __context__.SourceCodeLine = 403;
             FNUPDATEASTRO (  __context__  ) ; 
+            FNALLZONETIMEFEEDBACK (  __context__  ) ; 
             
             }
             

@@ -256,8 +256,8 @@ namespace UserModule_STICKY_2_TIER_MENU_V03
             SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             __context__.SourceCodeLine = 126;
             // The 1..8 range keeps the flattened page inside the row of the main menu already
-            // chosen.
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (SUBMENU_ITEM_REQ  .UshortValue > 0) && (SUBMENU_ITEM_REQ  .UshortValue <= 8) ))  ) ) 
+            // chosen, and there must be one.
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (SUBMENU_ITEM_REQ  .UshortValue > 0) && (SUBMENU_ITEM_REQ  .UshortValue <= 8) && (GIMENU1SELECTED > 0) ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 128;
                 // Uses the main menu chosen last, so a sub page request only moves within that
@@ -302,8 +302,11 @@ object LOG_IN_REQ_OnPush_3 ( Object __EventInfo__ )
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 139;
         // Log-in always opens sub page 1 of the user's main menu and overwrites that menu's
-        // remembered sub page with 1.
-        FSELECTMENUITEM (  __context__ , (ushort) ( CURRENT_USER_MAINMENU_ITEM_REQ  .UshortValue ) ,  (ushort) ( 1 ) ) ; 
+        // remembered sub page with 1. A main menu outside 1..8 opens nothing.
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (CURRENT_USER_MAINMENU_ITEM_REQ  .UshortValue > 0) && (CURRENT_USER_MAINMENU_ITEM_REQ  .UshortValue <= 8) ))  ) ) 
+            { 
+            FSELECTMENUITEM (  __context__ , (ushort) ( CURRENT_USER_MAINMENU_ITEM_REQ  .UshortValue ) ,  (ushort) ( 1 ) ) ; 
+            } 
         
         
     }
