@@ -31,9 +31,9 @@ namespace Tests
         {
             string root = HostRun.NewRoot();
             HostRun.Seed(root, "009_UserModuleUSERLOGINMODULEV06", "users.xml");
-            string[] o = HostRun.Run("create USER_LOGIN_MODULE_V06 u", "start", "pulse u.INIT", "analog u.USER_SELECT_REQ 5", "pulse u.PIN_ACCEPT_BUT",
+            string[] o = HostRun.Run("create USER_LOGIN_MODULE_V06 u", "set u.SUPER_ADMIN_PIN 1811", "start", "pulse u.INIT", "analog u.USER_SELECT_REQ 5", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.USER_SELECT_REQ 1", "pulse u.DIGIT_IN[1]", "pulse u.PIN_ACCEPT_BUT",
-                "analog u.USER_SELECT_REQ 0", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[8]", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[10]", "pulse u.PIN_ACCEPT_BUT",
+                "analog u.USER_SELECT_REQ 0", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[8]", "pulse u.DIGIT_IN[1]", "pulse u.DIGIT_IN[1]", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.USER_SELECT_REQ 1", "pulse u.DIGIT_IN[2]", "pulse u.DIGIT_IN[4]", "pulse u.DIGIT_IN[6]", "pulse u.DIGIT_IN[8]", "pulse u.PIN_ACCEPT_BUT",
                 "analog u.ROLE_TOGGLE_ANA[1] 2", "analog u.NOTIFICATION_TOGGLE_ANA[1] 1",
                 "analog u.USER_EDITNAME_REQ 1", "send u.KEYBOARD_BUS_IN$ <32-Al>", "pulse u.LOGOUT", "pulse u.INIT");

@@ -20,6 +20,9 @@ namespace Tests
 
         static string[] After(string[] o, string line) { return o.Skip(Array.LastIndexOf(o, line) + 1).ToArray(); }
 
+        /// <summary>The records that 005 sent on ERRORLOG$, one an entry.</summary>
+        static string[] Log(string[] o) { return string.Concat(o.Where(l => l.StartsWith("dali.ERRORLOG$ = ")).Select(l => l.Substring(17))).Split(new[] { "\\r\\n" }, StringSplitOptions.RemoveEmptyEntries); }
+
         /// <summary>Writes circuits.json with eight zones of eight circuits, any circuit past 64 going to zone 1;
         /// each zone is its own group, or all share the group Colour.</summary>
         static void WriteSystem(int circuits, bool groupByZone)
@@ -156,10 +159,12 @@ namespace Tests
                 Assert.Contains(line, o);
             Assert.Equal(new[] { "No Test In Progress", "-", "No Test In Progress", "Duration Test Passed" },
                 o.Where(l => l.StartsWith("dali.TEST_STATUS$ = ")).Select(l => l.Substring(20)));
-            string[] log = o.Where(l => l.StartsWith("dali.ERRORLOG$")).ToArray();
-            Assert.Equal(2, log.Length);
-            Assert.Equal("dali.ERRORLOG$ = DALI LOG:Ballast Missing,01/01/2026,09:00:00,1,5,-,1\\r\\n", log[0]);
-            Assert.Matches(@"^dali.ERRORLOG\$ = DALI LOG:Ballast ReFound,01/01/2026,09:00:\d\d,1,5,DT6,1\\r\\n$", log[1]);
+            // Every record written while the log wait runs goes out when it ends.
+            string[] log = Log(o);
+            Assert.Equal(new[] { "DALI LOG:Ballast Missing,01/01/2026,09:00:00,1,5,-,1", "DALI LOG:Lamp - FAIL,01/01/2026,09:00:00,0,5,DT6,1,-,-,-" }, log.Take(2));
+            Assert.Equal(new[] { "CHECK TEST RESULT - FAIL", "Lamp - FAIL", "CHECK TEST RESULT - PASS", "FUNC TEST STARTED", "DUR TEST STARTED", "TEST CANCELLED BY USER",
+                "FUNC TEST STARTED", "Ballast ReFound" }, log.SkipWhile(l => !l.Contains("CHECK TEST")).Select(l => l.Substring(9).Split(',')[0]));
+            Assert.Matches(@"^DALI LOG:Ballast ReFound,01/01/2026,09:00:\d\d,1,5,DT6,1$", log.Last());
         }
 
         [Fact]
@@ -178,7 +183,7 @@ namespace Tests
             // Released at the end, so a late third visit of the enable loop after the test finds address 0 present.
             Assert.Equal(new[] { "1 of 2 Dali:5.1 Address: 2", "2 of 2 Dali:5.1 Address: 5" },
                 o.Where(l => l.StartsWith("Initial Testing Underway : Testing Ballast : ")).Select(l => l.Substring(45)));
-            Assert.Equal(new[] { "5", "5", "0" }, o.Where(l => l.StartsWith("dali.ERRORLOG$ = DALI LOG:Ballast Missing,")).Select(l => l.Split(',')[3]));
+            Assert.Equal(new[] { "5", "5", "5", "0" }, Log(o).Where(l => l.StartsWith("DALI LOG:Ballast Missing,")).Select(l => l.Split(',')[3]));
             Assert.Equal(new[] { "-", "Test in Progress", "Test in Progress" }, o.Where(l => l.StartsWith("dali.TEST_STATUS$ = ")).Select(l => l.Substring(20)));
             Assert.Equal(new[] { "-", "Battery State Unknown", "Battery Failed" }, o.Where(l => l.StartsWith("dali.BATTERY_STATUS$ = ")).Select(l => l.Substring(23)));
             Assert.Equal(new[] { "255", "255" }, After(o, "dali.TEST_STATUS$ = Test in Progress").Where(l => l.StartsWith("dali.DD2_ADDR = ") && l != "dali.DD2_ADDR = 193").Select(l => l.Substring(16)));

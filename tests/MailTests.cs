@@ -75,16 +75,18 @@ namespace Tests
             using (SimpleSmtpServer smtp = Smtp(out root))
             {
                 File.WriteAllText(Path.Combine(root, "NVRAM", "preset.txt"), "scene 1");
+                // Longer than the keyboard's old 64 and 128 character buffers.
+                string subject = "Hi " + new string('i', 130);
                 string[] o = HostRun.Run("clock 2026-03-02 08:00:00", "create CUSTOM_EMAIL_DRIVER_V01 m", "start",
-                    "send m.EMAIL_BUS_IN$ @MAIL:ops@site.test;boss@site.test:SUBJECT:Hi:BODY:Hello:ATTACH:\\NVRAM\\preset.txt:",
-                    "push m.EMAIL_SUBJECT_EDIT_BTN", "send m.KEYBOARD_BUS_IN$ <40-New - subject>", "pulse m.SENDBTNPRESS",
+                    "send m.EMAIL_BUS_IN$ @MAIL:ops@site.test;boss@site.test:SUBJECT:" + subject + ":BODY:Hello:ATTACH:\\NVRAM\\preset.txt:",
+                    "push m.EMAIL_SUBJECT_EDIT_BTN", "send m.KEYBOARD_BUS_IN$ <40-" + subject + " - new>", "pulse m.SENDBTNPRESS",
                     "send m.EMAIL_BUS_IN$ @MAIL:x@site.test:SUBJECT:a:BODY:b:ATTACH::", "pulse m.SENDBTNPRESS",
                     "send m.EMAIL_BUS_IN$ @MAIL:y@site.test:SUBJECT:c:BODY:d:ATTACH::", "push m.CANCELBTNPRESS");
                 Assert.Equal(new[] {
-                    "m.EMAIL_LIST$ = ops@site.test;boss@site.test", "m.EMAIL_SUBJECT$ = Hi", "m.EMAIL_BODY$ = Hello",
+                    "m.EMAIL_LIST$ = ops@site.test;boss@site.test", "m.EMAIL_SUBJECT$ = " + subject, "m.EMAIL_BODY$ = Hello",
                     "m.EMAIL_ATTACH$ = \\NVRAM\\preset.txt", "m.SENDBTN_EN = 1", "m.EMAIL_PAGE_SHOW = 1",
-                    "m.KEYBOARD_BUS_OUT$ = <40-Edit Email Subject-Hi>",
-                    "m.EMAIL_LIST$ = ops@site.test;boss@site.test", "m.EMAIL_SUBJECT$ = New - subject", "m.EMAIL_BODY$ = Hello",
+                    "m.KEYBOARD_BUS_OUT$ = <40-Edit Email Subject-" + subject + ">",
+                    "m.EMAIL_LIST$ = ops@site.test;boss@site.test", "m.EMAIL_SUBJECT$ = " + subject + " - new", "m.EMAIL_BODY$ = Hello",
                     "m.EMAIL_ATTACH$ = \\NVRAM\\preset.txt",
                     "m.EMAIL_STATUS_STRING$ = ", "m.EMAILSENDING_SHOW = 1", "m.EMAIL_STATUS_STRING$ = Email Sent Succesfully!",
                     "m.EMAILSENDING_SHOW = 0", "m.EMAIL_PAGE_SHOW = 0",
@@ -93,7 +95,7 @@ namespace Tests
                     "m.EMAILSENDING_SHOW = 0", "m.EMAIL_PAGE_SHOW = 0",
                     "m.EMAIL_LIST$ = y@site.test", "m.EMAIL_SUBJECT$ = c", "m.EMAIL_BODY$ = d", "m.EMAIL_ATTACH$ = ", "m.EMAIL_PAGE_SHOW = 1",
                     "m.EMAIL_PAGE_SHOW = 0" }, o);
-                Assert.Equal(new[] { "New - subject", "a" }, smtp.ReceivedEmail.Select(r => r.Subject).OrderByDescending(t => t.Length));
+                Assert.Equal(new[] { subject + " - new", "a" }, smtp.ReceivedEmail.Select(r => r.Subject).OrderByDescending(t => t.Length));
                 SmtpMessage m = smtp.ReceivedEmail.Single(r => r.Subject != "a");
                 Assert.Equal("ops@site.test", m.ToAddresses.Single().Address);
                 Assert.Equal("boss@site.test", m.CcAddresses.Single().Address);

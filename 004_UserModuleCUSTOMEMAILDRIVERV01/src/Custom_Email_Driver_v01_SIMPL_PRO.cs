@@ -261,9 +261,9 @@ private void FSTARTEDIT (  SplusExecutionContext __context__, ushort ITYPE )
     { 
     CrestronString STITLE;
     CrestronString STEXT;
-    // Both buffers hold at most 64 characters, while the body field itself holds up to 1000.
+    // The text buffer holds as much as the largest field, the body, which holds up to 1000.
     STITLE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 64, this );
-    STEXT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 64, this );
+    STEXT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 1000, this );
     
     
     __context__.SourceCodeLine = 184;
@@ -296,7 +296,7 @@ private void FKEYBOARDEDIT (  SplusExecutionContext __context__, CrestronString 
     ushort IDIGITALEVENT = 0;
     
     CrestronString STEMP;
-    STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 128, this );
+    STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 1005, this );
     
     
     __context__.SourceCodeLine = 200;
@@ -721,8 +721,8 @@ public override void LogosSplusInitialize()
     EMAIL_STRING_WARNING = new Crestron.Logos.SplusObjects.DigitalOutput( EMAIL_STRING_WARNING__DigitalOutput__, this );
     m_DigitalOutputList.Add( EMAIL_STRING_WARNING__DigitalOutput__, EMAIL_STRING_WARNING );
     
-    // 128 matches the STEMP buffer in FKEYBOARDEDIT.
-    KEYBOARD_BUS_IN__DOLLAR__ = new Crestron.Logos.SplusObjects.StringInput( KEYBOARD_BUS_IN__DOLLAR____AnalogSerialInput__, 128, this );
+    // 1005 matches the STEMP buffer in FKEYBOARDEDIT: "<40-", a full body and ">".
+    KEYBOARD_BUS_IN__DOLLAR__ = new Crestron.Logos.SplusObjects.StringInput( KEYBOARD_BUS_IN__DOLLAR____AnalogSerialInput__, 1005, this );
     m_StringInputList.Add( KEYBOARD_BUS_IN__DOLLAR____AnalogSerialInput__, KEYBOARD_BUS_IN__DOLLAR__ );
     
     // The request bus accepts up to 2000 characters, which is more than the four fields can hold

@@ -237,15 +237,14 @@ namespace UserModule_DRAMERIX
             }
             
         /// <summary>
-        /// STOREDLOG holds one line of at most 200 characters, including the added CR LF. Each call
-        /// replaces it, so when several log calls run before LOGWAIT fires, only the text held at
-        /// that moment reaches ERRORLOG$.
+        /// STOREDLOG collects the lines, each with an added CR LF, until LOGWAIT fires, so when
+        /// several log calls run before that, all of them reach ERRORLOG$ together.
         /// </summary>
         private void LOGTOFILE ( SplusExecutionContext __context__, CrestronString TEXT ) 
             { 
-            // Keep the latest log line and send it out after a delay
+            // Keep the log lines and send them out after a delay
             __context__.SourceCodeLine = 262;
-            STOREDLOG  .UpdateValue ( TEXT + "\r\n"  ) ; 
+            STOREDLOG  .UpdateValue ( STOREDLOG + TEXT + "\r\n"  ) ; 
             __context__.SourceCodeLine = 265;
             // The delay is the universe index times 1000 hundredths of a second, ten seconds per
             // index step. Index 2 waits 20 s. Modules with different IPID or loop therefore emit
@@ -255,8 +254,7 @@ namespace UserModule_DRAMERIX
             }
             
         /// <summary>
-        /// Sends whatever STOREDLOG holds when the wait expires. Lines replaced before that moment
-        /// are never emitted.
+        /// Sends whatever STOREDLOG holds when the wait expires, then empties it.
         /// </summary>
         public void LOGWAIT_CallbackFn( object stateInfo )
         {
@@ -270,6 +268,7 @@ namespace UserModule_DRAMERIX
             
             __context__.SourceCodeLine = 267;
             ERRORLOG__DOLLAR__  .UpdateValue ( STOREDLOG  ) ; 
+            STOREDLOG  .UpdateValue ( ""  ) ; 
             
         
         }
@@ -2628,7 +2627,7 @@ namespace UserModule_DRAMERIX
         // while GIEMINDEXFORADDRESS uses 0-63.
         GIEMINDEXFORADDRESS  = new ushort[ 65 ];
         GIINDEXFORADDRESS  = new short[ 65 ];
-        STOREDLOG  = new Crestron.Logos.SplusObjects.CrestronString( CrestronStringEncoding.eEncodingASCII, 200, this );
+        STOREDLOG  = new Crestron.Logos.SplusObjects.CrestronString( CrestronStringEncoding.eEncodingASCII, 65534, this );
         UNIVERSE  = new DALIUNIVERSE ( this, true );
         
         UNIVERSE.PopulateCustomAttributeList( false );

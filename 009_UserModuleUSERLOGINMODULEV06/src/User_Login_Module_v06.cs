@@ -46,6 +46,7 @@ namespace UserModule_USER_LOGIN_MODULE_V06
         const uint KEYBOARD_BUS_IN__DOLLAR____AnalogSerialInput__ = 5;
         const uint ROLE_TOGGLE_ANA__AnalogSerialInput__ = 6;
         const uint NOTIFICATION_TOGGLE_ANA__AnalogSerialInput__ = 14;
+        const uint SUPER_ADMIN_PIN__Parameter__ = 10;
         
         
         const uint LOGGED_IN_REQ__DigitalOutput__ = 0;
@@ -81,6 +82,7 @@ namespace UserModule_USER_LOGIN_MODULE_V06
         AnalogOutput LOGGEDIN_USER_ANA;
         AnalogOutput LOGGEDIN_USER_START_PAGE_ANA;
         StringInput KEYBOARD_BUS_IN__DOLLAR__;
+        StringParameter SUPER_ADMIN_PIN;
         StringOutput KEYBOARD_BUS_OUT__DOLLAR__;
         StringOutput LOGGEDIN_USER_OUT__DOLLAR__;
         StringOutput PIN_OUT__DOLLAR__;
@@ -532,7 +534,8 @@ namespace UserModule_USER_LOGIN_MODULE_V06
             __context__.SourceCodeLine = 365;
             USERS [ 0] . SNAME  .UpdateValue ( "Super Admin"  ) ; 
             __context__.SourceCodeLine = 366;
-            USERS [ 0] . SPIN  .UpdateValue ( "1810"  ) ; 
+            // The super user's PIN is a setting of the program; left empty, no PIN opens slot 0.
+            USERS [ 0] . SPIN  .UpdateValue ( SUPER_ADMIN_PIN  ) ; 
             
             __context__.SourceCodeLine = 368;
             LSDATA  .UpdateValue ( UserModuleClass_FILEREAD_FUNCTIONS_V11.LF_READFILECHUNK (  __context__ , this, "USL", "\\NVRAM\\users.xml" , (uint)( 0 ) , (uint)( 2048 ) , ref LI_FILELENGTH )  ) ; 
@@ -1294,6 +1297,9 @@ namespace UserModule_USER_LOGIN_MODULE_V06
             USERS [i].PopulateCustomAttributeList( false );
             
         }
+        
+        SUPER_ADMIN_PIN = new StringParameter( SUPER_ADMIN_PIN__Parameter__, this );
+        m_ParameterList.Add( SUPER_ADMIN_PIN__Parameter__, SUPER_ADMIN_PIN );
         
         INIT = new DigitalInput( 0, this );
         m_DigitalInputList.Add( 0, INIT );
